@@ -1,0 +1,8 @@
+using Xamarin.Forms;
+
+namespace EvbeRa.Views.Screen
+{
+    public partial class HomePage : ContentPage
+    {
+    }
+}
