@@ -4,10 +4,7 @@ namespace EvbeRa.Views.Screen
     using Xamarin.Forms.Xaml;
     using EvbeRa.Classes;
     using EvbeRa.Views;
-    using EvbeRa.PopUp;
-    using EvbeRa.Helper;
     using Xamarin.Essentials;
-    using EvbeRa.Views.Screen.LoginRegister;
 
     public partial class SelectUser : ContentPage
     {

@@ -27,6 +27,9 @@ namespace EvbeRa.Views.Screen
         public SelectUser()
         {
             InitializeComponent();
+            // The rows are built by LoadDataTemplate, which binds each row's ClassId to the
+            // profile's Id for the handlers below.
+            UserList.ItemTemplate = new DataTemplate(LoadDataTemplate);
             LoadInterface();
             LoadThumbData();
         }
