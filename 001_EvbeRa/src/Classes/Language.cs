@@ -83,9 +83,9 @@ namespace EvbeRa.Classes
         public void CheckInterfaceDb(string LanguageID) // for getting interface database (android path) from local folder in device
         {
             DependencyService.Get<LanguageInterface>().GetInterfaceConnection(LanguageID);
-            // The file name is "Gemstone." plus the language id under PersonalPath. For example,
-            // id "hi" gives "Gemstone.hi".
-            Globals.InterfaceAndroidPath = System.IO.Path.Combine(Globals.PersonalPath, "Gemstone." + LanguageID);
+            // The file name is "EvbeRa." plus the language id under PersonalPath, as
+            // GetInterfaceConnection copies it. For example, id "Hindi" gives "EvbeRa.Hindi".
+            Globals.InterfaceAndroidPath = System.IO.Path.Combine(Globals.PersonalPath, "EvbeRa." + LanguageID);
 
             if (Globals.InterfaceDbVersion > DependencyService.Get<LanguageInterface>().GetVersion()) // if local version is outdated then delete and reload it
             {

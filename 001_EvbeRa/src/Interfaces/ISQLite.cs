@@ -1,4 +1,5 @@
 using EvbeRa.Models;
+using UserDataModel = EvbeRa.Models.UserDataModel;
 using SQLite;
 using System.Collections.Generic;
 

@@ -1,7 +1,6 @@
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using EvbeRa.ViewModel;
-using Rg.Plugins.Popup.Extensions;
 
 namespace EvbeRa.Pages
 {

@@ -4,16 +4,7 @@ using Xamarin.Forms.Xaml;
 
 namespace EvbeRa.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class PlanetaryPositions : ContentView
     {
-        /// <summary>
-        /// Creates the view; data comes from the inherited BindingContext.
-        /// </summary>
-        public PlanetaryPositions()
-        {
-            // Must run first: the XAML-named styles and templates exist only afterwards.
-            InitializeComponent();
-        }
     }
 }

@@ -1,17 +1,10 @@
-using EvbeRa.LocalDB;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 namespace EvbeRa.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class PlanetaryPositions : ContentView
     {
-        public PlanetaryPositions()
-        {
-            InitializeComponent();
-        }
-
         /// <summary>
         /// The factory runs each time the template is used, so every header gets its own grid and
         /// labels, since a view can sit in only one parent.
@@ -78,17 +71,6 @@ namespace EvbeRa.Views
             label.Style = FindStyle("dataGridHeaderLabelStyle");
             Grid.SetColumn(label, column);
             headerGrid.Children.Add(label);
-        }
-
-        private Style FindStyle(string key)
-        {
-            // Page resources win over application ones. A missing key in both makes the indexer
-            // throw, and a non-Style value fails the cast.
-            if (Resources != null && Resources.TryGetValue(key, out object value))
-            {
-                return (Style)value;
-            }
-            return (Style)Application.Current.Resources[key];
         }
     }
 }

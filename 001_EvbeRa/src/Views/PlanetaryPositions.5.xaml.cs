@@ -2,23 +2,12 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Xamarin.Essentials;
 using Rg.Plugins.Popup.Services;
-using Obralin.Helpers;
-using EvbeRa.Communication;
-using ObralinMatching.Helpers;
-using EvbeRa.Communication.Cloud;
-using EvbeRa.Communication.Network;
-using EvbeRa.Helpers;
 using System.Runtime.CompilerServices;
 using EvbeRa;
 using EvbeRa.Models;
-using EvbeRa.ViewModels.Pages;
-using Horocalc;
-using EvbeRa.Views.Dialog_Pages;
 
 namespace EvbeRa.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
-    [XamlFilePath("Views\\Pages\\PlanetaryPositions.xaml")]
     public partial class PlanetaryPositions : ContentView
     {
         private sealed partial class m

@@ -4,7 +4,6 @@ using Xamarin.Forms.Xaml;
 
 namespace EvbeRa.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class PlanetaryPositions : ContentView
     {
         private const string CellLabelStyleKey = "dataGridViewcellLabelStyle";

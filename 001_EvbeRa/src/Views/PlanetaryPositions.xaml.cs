@@ -10,6 +10,10 @@ namespace EvbeRa.Views
         public PlanetaryPositions()
         {
             InitializeComponent();
+            // The header and the planet rows are built by CreateHeaderTemplate and
+            // CreatePlanetRow.
+            BindableLayout.SetItemTemplate(PlanetaryHeaderLayout, CreateHeaderTemplate());
+            BindableLayout.SetItemTemplate(PlanetaryDataLayout, new DataTemplate(CreatePlanetRow));
             // Each instance creates its own view model, replacing any binding context inherited
             // from the parent page.
             BindingContext = new PlanetaryPositionsViewModel();

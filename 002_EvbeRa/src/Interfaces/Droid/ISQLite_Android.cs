@@ -2,11 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using Android.Content.Res;
-using Android.Database;
-using Android.Database.Sqlite;
 using EvbeRa.Classes;
 using EvbeRa.Droid;
 using EvbeRa.Models;
+using UserDataModel = EvbeRa.Models.UserDataModel;
 using SQLite;
 using Xamarin.Forms;
 
@@ -249,7 +248,7 @@ namespace EvbeRa.Interfaces.Droid
         {
             string Query = null;
             Query = "UPDATE settings SET selectedLanguageCode=@SelectedLanguageCode";
-            int returnValue = 1;
+            int returnValue = con.Execute(Query, settings.SelectedLanguageCode);
             return returnValue;
         }
         public SettingsModel GetLang()
@@ -260,7 +259,9 @@ namespace EvbeRa.Interfaces.Droid
         }
         public int UpdateKundali(SettingsModel settings)
         {
-            int returnValue = 1;
+            string Query = null;
+            Query = "UPDATE settings SET kundaliStyle=@KundaliStyle";
+            int returnValue = con.Execute(Query, settings.KundaliStyle);
             return returnValue;
         }
         /// <summary>
