@@ -90,22 +90,34 @@ namespace Phone
         }
 
         /// <summary>Taps the element numbered n on the screen.</summary>
-        public string Tap(int n) => Command(() => Find(n, t => t.Tap != null, "tap").Tap());
+        public string Tap(int n) => Command(() => Find(n, t => t.Tap != null, "tap").Tap);
 
         /// <summary>Puts a finger down on the button numbered n and keeps it there.</summary>
-        public string Press(int n) => Command(() => Find(n, t => t.Touch != null, "press").Touch(Android.Views.MotionEventActions.Down));
+        public string Press(int n)
+        {
+            var touch = Find(n, t => t.Touch != null, "press").Touch;
+            return Command(() => () => touch(Android.Views.MotionEventActions.Down));
+        }
 
         /// <summary>Lifts the finger from the button numbered n, which clicks it.</summary>
-        public string Release(int n) => Command(() => Find(n, t => t.Touch != null, "release").Touch(Android.Views.MotionEventActions.Up));
+        public string Release(int n)
+        {
+            var touch = Find(n, t => t.Touch != null, "release").Touch;
+            return Command(() => () => touch(Android.Views.MotionEventActions.Up));
+        }
 
         /// <summary>Types text into the field numbered n (or picks the value of a picker).</summary>
-        public string Type(int n, string text) => Command(() => Find(n, t => t.Type != null, "type into").Type(text));
+        public string Type(int n, string text)
+        {
+            var type = Find(n, t => t.Type != null, "type into").Type;
+            return Command(() => () => type(text));
+        }
 
         /// <summary>Presses the back key.</summary>
-        public string Back() => Command(PressBack);
+        public string Back() => Command(() => PressBack);
 
         /// <summary>Opens or closes the side menu of the page shown.</summary>
-        public string Menu() => Command(ToggleMenu);
+        public string Menu() => Command(() => ToggleMenu);
 
         /// <summary>The number of the first numbered line that holds text; throws when none does.</summary>
         public int Find(string text)
@@ -130,21 +142,32 @@ namespace Phone
         }
 
         /// <summary>Runs code on the app's main thread, waits for what it starts to settle, and returns the screen.</summary>
-        public string Run(Action action) => Command(action);
+        public string Run(Action action) => Command(() => action);
 
         /// <summary>Reads a value on the app's main thread.</summary>
         public T Read<T>(Func<T> read) => OnMain(read);
 
-        string Command(Action action)
+        /// <summary>
+        /// Runs what the person does on the main thread; what the app throws there is a crash,
+        /// which shows on the screen.
+        /// </summary>
+        string Command(Func<Action> what)
         {
-            lock (events)
-                events.Clear();
             OnMain(() =>
             {
                 if (Closed)
                     throw new InvalidOperationException("The app is closed.");
-                action();
-                return true;
+                var action = what();
+                lock (events)
+                    events.Clear();
+                try
+                {
+                    action();
+                }
+                catch (Exception e)
+                {
+                    Crash(e);
+                }
             });
             Settle();
             return Screen;
@@ -169,8 +192,7 @@ namespace Phone
             AndroidEnvironment.UnhandledExceptionRaiser += (sender, e) =>
             {
                 e.Handled = true;
-                current?.Report("[crash] " + e.Exception.GetType().Name + ": " + e.Exception.Message);
-                Console.Error.WriteLine(e.Exception);
+                current?.Crash(e.Exception);
             };
             Toast.Shown += (text, length) => current?.Report("[toast] " + text);
             Android.Content.Context.ActivityStarted += intent => current?.Report(Describe(intent));
@@ -301,8 +323,7 @@ namespace Phone
                 }
                 catch (Exception e) when (current != null)
                 {
-                    current.Report("[crash] " + e.GetType().Name + ": " + e.Message);
-                    Console.Error.WriteLine(e);
+                    current.Crash(e);
                 }
                 Interlocked.Exchange(ref lastIdle, Environment.TickCount64);
                 return true;
@@ -357,7 +378,9 @@ namespace Phone
 
         #region Commands
 
-        Target Find(int n, Func<Target, bool> can, string what)
+        Target Find(int n, Func<Target, bool> can, string what) => OnMain(() => FindOnMain(n, can, what));
+
+        Target FindOnMain(int n, Func<Target, bool> can, string what)
         {
             if (n < 1 || n > targets.Count)
                 throw new ArgumentOutOfRangeException(nameof(n), "There is no [" + n + "] on the screen.");
@@ -446,6 +469,13 @@ namespace Phone
             lock (dialogs)
                 dialogs.Remove(dialog);
             answer();
+        }
+
+        /// <summary>An exception the app left uncaught: the device notes it on the screen and goes on.</summary>
+        void Crash(Exception e)
+        {
+            Report("[crash] " + e.GetType().Name + ": " + e.Message);
+            Console.Error.WriteLine(e);
         }
 
         void Report(string line)

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using HoroCalc202x;
+using CalcManager = HoroCalc202x.CalcManager;
 
 
 using System;

@@ -3,6 +3,7 @@ using EvbeRa.Interfaces;
 using EvbeRa.Models;
 using EvbeRa.Pages;
 using EvbeRa.Views.Pages;
+using EvbeRa.Views.PopUps;
 using EvbeRa.Views.Screen;
 using Plugin.Share;
 using Plugin.Share.Abstractions;

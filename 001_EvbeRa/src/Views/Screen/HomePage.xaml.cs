@@ -1,11 +1,8 @@
 using EvbeRa.Classes;
-using EvbeRa.Interface;
-using EvbeRa.Models.Common;
-using EvbeRa.Pages.Career;
-using EvbeRa.ViewModels;
 using DLToolkit.Forms.Controls;
 using FFImageLoading.Forms;
 using HoroCalc202x;
+using CalcManager = HoroCalc202x.CalcManager;
 using System;
 using System.Threading.Tasks;
 using Xamarin.Essentials;
@@ -24,6 +21,7 @@ namespace EvbeRa.Views.Screen
         public HomePage()
         {
             InitializeComponent();
+            ListViewPredictions.FlowColumnTemplate = CreatePredictionTemplate();
             LoadAsync();
             LoadInterface();
         }

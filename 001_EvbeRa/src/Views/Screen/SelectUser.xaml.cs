@@ -3,7 +3,6 @@ using EvbeRa.Interfaces;
 using EvbeRa.Models;
 using EvbeRa.Models.datamodel;
 using EvbeRa.Models.UserDataModel;
-using EvbeRa.PopUps;
 using EvbeRa.Views.PopUps;
 using Rg.Plugins.Popup.Services;
 using System;
@@ -127,7 +126,7 @@ namespace EvbeRa.Views.Screen
             {
                 // This runs on every appearance, so coming back from the details page without
                 // saving pushes that page again.
-                await Navigation.PushAsync(new Pages.UserDetailsPage());
+                await Navigation.PushAsync(new EvbeRa.Pages.UserDetailsPage());
             }
         }
 
@@ -175,7 +174,7 @@ namespace EvbeRa.Views.Screen
             var UserData = DependencyService.Get<ISQLite>().GetUser().FirstOrDefault(u => u.Id == Id);
             if (UserData != null)
             {
-                await Navigation.PushAsync(new Pages.UserDetailsPage(UserData), false);
+                await Navigation.PushAsync(new EvbeRa.Pages.UserDetailsPage(UserData), false);
             }
             else
             {
@@ -210,7 +209,7 @@ namespace EvbeRa.Views.Screen
 
         private async void AddItem_Clicked(object sender, EventArgs e)
         {
-            await Navigation.PushAsync(new Pages.UserDetailsPage(), false);
+            await Navigation.PushAsync(new EvbeRa.Pages.UserDetailsPage(), false);
         }
 
         private void Searchboxtxtbox_TextChanged(object sender, TextChangedEventArgs e)

@@ -1,8 +1,0 @@
-using Xamarin.Forms;
-
-namespace EvbeRa.Views.Screen
-{
-    public partial class HomePage : ContentPage
-    {
-    }
-}
