@@ -110,7 +110,7 @@ namespace Phone
         public string Type(int n, string text)
         {
             var type = Find(n, t => t.Type != null, "type into").Type;
-            return Command(() => () => type(text));
+            return Command(() => type(text));
         }
 
         /// <summary>Presses the back key.</summary>
@@ -330,22 +330,32 @@ namespace Phone
             }
         }
 
-        /// <summary>Pages that come into view get Appearing, those that leave it Disappearing.</summary>
+        /// <summary>
+        /// Pages that come into view get Appearing, those that leave it Disappearing; again while an
+        /// Appearing handler changes what is in view (a side menu setting its detail page).
+        /// </summary>
         void SyncAppearing()
         {
-            var shown = new List<Page>();
-            var app = Xamarin.Forms.Application.Current;
-            if (activity != null && app?.MainPage != null && !Closed)
-                AddShown(TopPage(app), shown);
-            foreach (var page in appeared.Where(p => !shown.Contains(p)).Reverse().ToList())
-                page.SendDisappearing();
-            var before = appeared;
-            appeared = shown;
             // A page on the screen has its native side, so Forms runs what waited for it (alerts).
-            foreach (var page in shown.Concat(PopupNavigation.Instance.PopupStack))
-                ((IVisualElementController)page).IsPlatformEnabled = true;
-            foreach (var page in shown.Where(p => !before.Contains(p)))
-                page.SendAppearing();
+            foreach (var popup in PopupNavigation.Instance.PopupStack)
+                ((IVisualElementController)popup).IsPlatformEnabled = true;
+            for (int round = 0; round < 10; round++)
+            {
+                var shown = new List<Page>();
+                var app = Xamarin.Forms.Application.Current;
+                if (activity != null && app?.MainPage != null && !Closed)
+                    AddShown(TopPage(app), shown);
+                if (shown.SequenceEqual(appeared))
+                    return;
+                foreach (var page in appeared.Where(p => !shown.Contains(p)).Reverse().ToList())
+                    page.SendDisappearing();
+                var before = appeared;
+                appeared = shown;
+                foreach (var page in shown)
+                    ((IVisualElementController)page).IsPlatformEnabled = true;
+                foreach (var page in shown.Where(p => !before.Contains(p)))
+                    page.SendAppearing();
+            }
         }
 
         static Page TopPage(Xamarin.Forms.Application app)
@@ -624,7 +634,8 @@ namespace Phone
     {
         public string Name;
         public Action Tap;
-        public Action<string> Type;
+        /// <summary>Takes what is typed, and gives what the field then does with it.</summary>
+        public Func<string, Action> Type;
         public Action<Android.Views.MotionEventActions> Touch;
     }
 }

@@ -116,13 +116,13 @@ namespace Phone
                     lines.Add(Number(view, "[ " + Image(imageButton.Source) + " ]", ((IButtonController)imageButton).SendClicked) + Info(info));
                     break;
                 case Entry entry:
-                    lines.Add(Number(view, "entry: " + Field(entry.Text, entry.Placeholder, entry.IsPassword), tap, type: text => SetText(entry, Entry.TextProperty, text)) + Info(info));
+                    lines.Add(Number(view, "entry: " + Field(entry.Text, entry.Placeholder, entry.IsPassword), tap, type: text => () => SetText(entry, Entry.TextProperty, text)) + Info(info));
                     break;
                 case Editor editor:
-                    lines.Add(Number(view, "editor: " + Field(editor.Text, editor.Placeholder, false), tap, type: text => SetText(editor, Editor.TextProperty, text)) + Info(info));
+                    lines.Add(Number(view, "editor: " + Field(editor.Text, editor.Placeholder, false), tap, type: text => () => SetText(editor, Editor.TextProperty, text)) + Info(info));
                     break;
                 case SearchBar search:
-                    lines.Add(Number(view, "search: " + Field(search.Text, search.Placeholder, false), tap, type: text => SetText(search, SearchBar.TextProperty, text)) + Info(info));
+                    lines.Add(Number(view, "search: " + Field(search.Text, search.Placeholder, false), tap, type: text => () => SetText(search, SearchBar.TextProperty, text)) + Info(info));
                     break;
                 case Label label:
                     var text = LabelText(label);
@@ -149,10 +149,10 @@ namespace Phone
                     lines.Add(Number(view, "picker: " + chosen + "  {" + string.Join(" | ", picker.Items) + "}", tap, type: value => Pick(picker, value)) + Info(info));
                     break;
                 case DatePicker date:
-                    lines.Add(Number(view, "date: " + date.Date.ToString(date.Format, CultureInfo.CurrentCulture), tap, type: value => date.Date = ParseDate(value, date.Format)) + Info(info));
+                    lines.Add(Number(view, "date: " + date.Date.ToString(date.Format, CultureInfo.CurrentCulture), tap, type: value => { var day = ParseDate(value, date.Format); return () => date.Date = day; }) + Info(info));
                     break;
                 case TimePicker time:
-                    lines.Add(Number(view, "time: " + DateTime.Today.Add(time.Time).ToString(time.Format, CultureInfo.CurrentCulture), tap, type: value => time.Time = ParseTime(value)) + Info(info));
+                    lines.Add(Number(view, "time: " + DateTime.Today.Add(time.Time).ToString(time.Format, CultureInfo.CurrentCulture), tap, type: value => { var at = ParseTime(value); return () => time.Time = at; }) + Info(info));
                     break;
                 case ActivityIndicator busy:
                     if (busy.IsRunning)
@@ -221,7 +221,7 @@ namespace Phone
             return new[] { prefix + lines[0] }.Concat(lines.Skip(1).Select(l => "    " + l)).ToList();
         }
 
-        string Number(View view, string text, Action tap, Action<string> type = null, Action<MotionEventActions> touch = null)
+        string Number(View view, string text, Action tap, Func<string, Action> type = null, Action<MotionEventActions> touch = null)
         {
             if (!view.IsEnabled || tap == null && type == null)
                 return text;
@@ -265,12 +265,15 @@ namespace Phone
             return lines;
         }
 
+        /// <summary>A row whose content takes taps itself is tapped there; else the row takes the tap.</summary>
         List<string> Row(ListView list, Cell cell, int group, int index)
         {
-            if (!cell.IsEnabled || cell is ViewCell viewCell && viewCell.View != null && TapOf(viewCell.View) != null)
-                return Cell(list, cell);
+            int before = Targets.Count;
+            var lines = Cell(list, cell);
+            if (!cell.IsEnabled || Targets.Count > before)
+                return lines;
             int n = Add(new Target { Name = "row " + (index + 1), Tap = () => list.NotifyRowTapped(group, index, cell) });
-            return Numbered(n, Cell(list, cell));
+            return Numbered(n, lines);
         }
 
         List<string> Cell(ListView list, Cell cell)
@@ -288,7 +291,7 @@ namespace Phone
                     int n = Add(new Target { Name = switchCell.Text, Tap = () => switchCell.On = !switchCell.On });
                     return One(switchCell.Text + "  [" + n + "] switch: " + (switchCell.On ? "on" : "off"));
                 case EntryCell entryCell:
-                    int e = Add(new Target { Name = entryCell.Label, Type = text => entryCell.Text = text });
+                    int e = Add(new Target { Name = entryCell.Label, Type = text => () => entryCell.Text = text });
                     return One(entryCell.Label + "  [" + e + "] entry: " + Field(entryCell.Text, entryCell.Placeholder, false));
                 default:
                     return new List<string>();
@@ -308,14 +311,11 @@ namespace Phone
             var lines = new List<string>();
             foreach (var item in source.Take(MaxRows))
             {
-                var view = ItemView(items, item);
-                if (items is SelectableItemsView selectable && selectable.SelectionMode != SelectionMode.None && TapOf(view) == null)
-                {
-                    int n = Add(new Target { Name = item.ToString(), Tap = () => Select(selectable, item) });
-                    lines.AddRange(Numbered(n, View(view)));
-                }
-                else
-                    lines.AddRange(View(view));
+                int before = Targets.Count;
+                var itemLines = View(ItemView(items, item));
+                if (items is SelectableItemsView selectable && selectable.SelectionMode != SelectionMode.None && Targets.Count == before)
+                    itemLines = Numbered(Add(new Target { Name = item.ToString(), Tap = () => Select(selectable, item) }), itemLines);
+                lines.AddRange(itemLines);
             }
             return lines;
         }
@@ -394,12 +394,12 @@ namespace Phone
         static void SetText(InputView input, BindableProperty property, string text) =>
             ((IElementController)input).SetValueFromRenderer(property, text);
 
-        static void Pick(Picker picker, string value)
+        static Action Pick(Picker picker, string value)
         {
             int index = picker.Items.IndexOf(picker.Items.FirstOrDefault(i => string.Equals(i, value, StringComparison.OrdinalIgnoreCase)));
             if (index < 0)
                 throw new ArgumentException("\"" + value + "\" is not one of: " + string.Join(" | ", picker.Items));
-            picker.SelectedIndex = index;
+            return () => picker.SelectedIndex = index;
         }
 
         static DateTime ParseDate(string value, string format)
