@@ -79,7 +79,6 @@ namespace Phone
                 Environment.SetEnvironmentVariable("XDG_DOCUMENTS_DIR", device.DataDir);
                 var metrics = Android.Content.Res.Resources.System.DisplayMetrics;
                 metrics.Density = Density;
-                metrics.DensityDpi = (int)(160 * Density);
                 metrics.WidthPixels = 1080;
                 metrics.HeightPixels = 1920;
                 current = device;
@@ -124,7 +123,6 @@ namespace Phone
         {
             foreach (var line in Screen.Split('\n'))
             {
-                int close = line.IndexOf(']');
                 int at = line.IndexOf(text, StringComparison.Ordinal);
                 if (at < 0)
                     continue;
@@ -132,7 +130,7 @@ namespace Phone
                 int open = line.LastIndexOf('[', at);
                 while (open >= 0)
                 {
-                    close = line.IndexOf(']', open);
+                    int close = line.IndexOf(']', open);
                     if (close > open && int.TryParse(line.Substring(open + 1, close - open - 1), out int n))
                         return n;
                     open = open == 0 ? -1 : line.LastIndexOf('[', open - 1);
@@ -143,9 +141,6 @@ namespace Phone
 
         /// <summary>Runs code on the app's main thread, waits for what it starts to settle, and returns the screen.</summary>
         public string Run(Action action) => Command(() => action);
-
-        /// <summary>Reads a value on the app's main thread.</summary>
-        public T Read<T>(Func<T> read) => OnMain(read);
 
         /// <summary>
         /// Runs what the person does on the main thread; what the app throws there is a crash,

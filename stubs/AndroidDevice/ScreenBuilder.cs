@@ -298,7 +298,10 @@ namespace Phone
             }
         }
 
-        /// <summary>The items drawn from the item template; a selectable view selects an item on a tap.</summary>
+        /// <summary>
+        /// The items drawn from the item template, under their group's header when grouped; a
+        /// selectable view selects an item on a tap.
+        /// </summary>
         List<string> Items(ItemsView items)
         {
             var source = items.ItemsSource?.Cast<object>().ToList() ?? new List<object>();
@@ -309,31 +312,49 @@ namespace Phone
                 return items.EmptyView == null ? new List<string>() : One(items.EmptyView.ToString());
             }
             var lines = new List<string>();
-            foreach (var item in source.Take(MaxRows))
+            if (items is GroupableItemsView groupable && groupable.IsGrouped)
             {
-                int before = Targets.Count;
-                var itemLines = View(ItemView(items, item));
-                if (items is SelectableItemsView selectable && selectable.SelectionMode != SelectionMode.None && Targets.Count == before)
-                    itemLines = Numbered(Add(new Target { Name = item.ToString(), Tap = () => Select(selectable, item) }), itemLines);
-                lines.AddRange(itemLines);
+                foreach (var group in source)
+                {
+                    if (groupable.GroupHeaderTemplate != null)
+                        lines.AddRange(View(ItemView(items, group, groupable.GroupHeaderTemplate)));
+                    foreach (var item in (group as IEnumerable)?.Cast<object>() ?? Enumerable.Empty<object>())
+                        lines.AddRange(Item(items, item));
+                    if (groupable.GroupFooterTemplate != null)
+                        lines.AddRange(View(ItemView(items, group, groupable.GroupFooterTemplate)));
+                }
+            }
+            else
+            {
+                foreach (var item in source.Take(MaxRows))
+                    lines.AddRange(Item(items, item));
             }
             return lines;
         }
 
-        static readonly System.Runtime.CompilerServices.ConditionalWeakTable<ItemsView, Dictionary<object, View>> ItemViews =
-            new System.Runtime.CompilerServices.ConditionalWeakTable<ItemsView, Dictionary<object, View>>();
+        List<string> Item(ItemsView items, object item)
+        {
+            int before = Targets.Count;
+            var lines = View(ItemView(items, item, items.ItemTemplate));
+            if (items is SelectableItemsView selectable && selectable.SelectionMode != SelectionMode.None && Targets.Count == before)
+                lines = Numbered(Add(new Target { Name = item.ToString(), Tap = () => Select(selectable, item) }), lines);
+            return lines;
+        }
 
-        /// <summary>Each item's view is made once from the template and kept while the list lives.</summary>
-        static View ItemView(ItemsView items, object item)
+        static readonly System.Runtime.CompilerServices.ConditionalWeakTable<ItemsView, Dictionary<(object, DataTemplate), View>> ItemViews =
+            new System.Runtime.CompilerServices.ConditionalWeakTable<ItemsView, Dictionary<(object, DataTemplate), View>>();
+
+        /// <summary>Each item's view is made once from its template and kept while the list lives.</summary>
+        static View ItemView(ItemsView items, object item, DataTemplate template)
         {
             var views = ItemViews.GetOrCreateValue(items);
-            if (views.TryGetValue(item, out var view))
+            if (views.TryGetValue((item, template), out var view))
                 return view;
-            var template = items.ItemTemplate is DataTemplateSelector selector ? selector.SelectTemplate(item, items) : items.ItemTemplate;
-            view = template?.CreateContent() as View ?? new Label { Text = item?.ToString() };
+            var chosen = template is DataTemplateSelector selector ? selector.SelectTemplate(item, items) : template;
+            view = chosen?.CreateContent() as View ?? new Label { Text = item?.ToString() };
             view.BindingContext = item;
             items.AddLogicalChild(view);
-            views[item] = view;
+            views[(item, template)] = view;
             return view;
         }
 

@@ -62,7 +62,7 @@ namespace Android.Graphics.Drawables
             Color = color;
         }
 
-        public Color Color { get; set; }
+        public Color Color { get; }
 
         public override string ToString() => "bg=" + Color + (Alpha != 255 ? " alpha=" + Alpha : "");
     }

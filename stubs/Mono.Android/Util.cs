@@ -7,7 +7,6 @@ namespace Android.Util
     public class DisplayMetrics
     {
         public float Density { get; set; } = 1f;
-        public int DensityDpi { get; set; } = 160;
         public int WidthPixels { get; set; }
         public int HeightPixels { get; set; }
     }

@@ -35,8 +35,6 @@ namespace Android.Widget
         public TextView(Context context) : base(context)
         {
         }
-
-        public string Text { get; set; }
     }
 
     public class EditText : TextView

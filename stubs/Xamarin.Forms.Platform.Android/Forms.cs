@@ -15,8 +15,6 @@ namespace Xamarin.Forms
         /// <summary>The activity that called Init.</summary>
         public static Context Context { get; private set; }
 
-        public static bool IsInitialized { get; private set; }
-
         /// <summary>
         /// Gives Forms its platform: the main thread, timers and the animation ticker, sizes and the
         /// screen, and the system styles; then registers the renderers and the dependencies of every
@@ -33,7 +31,6 @@ namespace Xamarin.Forms
 
             Registrar.RegisterAll(new[] { typeof(ExportRendererAttribute) });
             DependencyService.Register<ISystemResourcesProvider, AndroidSystemResourcesProvider>();
-            IsInitialized = true;
         }
 
         /// <summary>

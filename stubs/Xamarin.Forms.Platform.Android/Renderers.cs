@@ -20,11 +20,9 @@ namespace Xamarin.Forms.Platform.Android
         public TElement NewElement { get; }
     }
 
-    /// <summary>What the device sees of a renderer: its element and its native view.</summary>
+    /// <summary>What the device sees of a renderer: its native view, and the element it draws.</summary>
     public interface IVisualElementRenderer
     {
-        VisualElement Element { get; }
-
         global::Android.Views.View View { get; }
 
         void SetElement(VisualElement element);
@@ -40,8 +38,6 @@ namespace Xamarin.Forms.Platform.Android
 
         /// <summary>Whether the renderers of the element's children are put in this view; a leaf has none.</summary>
         protected bool AutoPackage { get; set; } = true;
-
-        VisualElement IVisualElementRenderer.Element => Element;
 
         global::Android.Views.View IVisualElementRenderer.View => this;
 

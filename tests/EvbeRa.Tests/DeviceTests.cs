@@ -18,8 +18,10 @@ namespace EvbeRa.Tests
     {
         public DeviceTests()
         {
-            // No web service for these: the daily store check at start finds nothing listening.
-            System.Environment.SetEnvironmentVariable("EVBERA_SERVICE_URL", "http://127.0.0.1:9");
+            // These need no web service: unless a test has set one, the daily store check at start
+            // finds nothing listening on this machine.
+            if (System.Environment.GetEnvironmentVariable("EVBERA_SERVICE_URL") == null)
+                System.Environment.SetEnvironmentVariable("EVBERA_SERVICE_URL", "http://127.0.0.1:9");
         }
 
         static string EmptyDataFolder() => Directory.CreateTempSubdirectory("evbera-device-").FullName;

@@ -30,5 +30,10 @@ namespace Rg.Plugins.Popup.Pages
             get => (ScaleAnimation)GetValue(AnimationProperty);
             set => SetValue(AnimationProperty, value);
         }
+
+        /// <summary>
+        /// A popup does not handle the back key itself, so the platform closes it.
+        /// </summary>
+        protected override bool OnBackButtonPressed() => false;
     }
 }
