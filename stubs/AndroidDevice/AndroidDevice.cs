@@ -116,7 +116,9 @@ namespace Phone
         public string Back() => Command(() => PressBack);
 
         /// <summary>Opens or closes the side menu of the page shown.</summary>
-        public string Menu() => Command(() => ToggleMenu);
+        public string Menu() => Command(() => Flyout(TopPage(Xamarin.Forms.Application.Current)) is FlyoutPage flyout
+            ? () => flyout.IsPresented = !flyout.IsPresented
+            : throw new InvalidOperationException("This screen has no side menu."));
 
         /// <summary>The number of the first numbered line that holds text; throws when none does.</summary>
         public int Find(string text)
@@ -422,13 +424,6 @@ namespace Phone
                 return;
             }
             activity.OnBackPressed();
-        }
-
-        void ToggleMenu()
-        {
-            var flyout = Flyout(TopPage(Xamarin.Forms.Application.Current))
-                ?? throw new InvalidOperationException("This screen has no side menu.");
-            flyout.IsPresented = !flyout.IsPresented;
         }
 
         static FlyoutPage Flyout(Page page) => page as FlyoutPage;

@@ -106,7 +106,15 @@ namespace EvbeRa.ViewModel
                 case 5:
                     SubHead = Globals.InterfaceLangModel.Horoscope.P1.Careerhead;
                     View = new YourCareerandposibility();
-                    BindUI(pageNum);
+                    // Without a career yoga the report is empty, so this is the last page.
+                    if (Globals.predictionlist.Count == 0)
+                    {
+                        BindUINext(pageNum);
+                    }
+                    else
+                    {
+                        BindUI(pageNum);
+                    }
                     break;
                 default:
                     // Page numbers of zero or below fall through here and change nothing, so the
