@@ -583,38 +583,31 @@ namespace Phone
 
         #endregion
 
-        /// <summary>Counts the web requests the app has out, so that settling waits for their answers.</summary>
-        sealed class HttpWatch : IObserver<DiagnosticListener>, IObserver<KeyValuePair<string, object>>
+        /// <summary>
+        /// Counts the web requests the app has out, from the call on HttpClient until its answer has
+        /// been read, so that settling waits for them; the end of one counts as work just done.
+        /// </summary>
+        sealed class HttpWatch : System.Diagnostics.Tracing.EventListener
         {
             int inFlight;
 
-            public HttpWatch()
-            {
-                DiagnosticListener.AllListeners.Subscribe(this);
-            }
-
             public int InFlight => Volatile.Read(ref inFlight);
 
-            public void OnNext(DiagnosticListener listener)
+            protected override void OnEventSourceCreated(System.Diagnostics.Tracing.EventSource source)
             {
-                if (listener.Name == "HttpHandlerDiagnosticListener")
-                    listener.Subscribe(this, name => name == "System.Net.Http.Request" || name == "System.Net.Http.Response");
+                if (source.Name == "System.Net.Http")
+                    EnableEvents(source, System.Diagnostics.Tracing.EventLevel.Informational);
             }
 
-            public void OnNext(KeyValuePair<string, object> e)
+            protected override void OnEventWritten(System.Diagnostics.Tracing.EventWrittenEventArgs e)
             {
-                if (e.Key == "System.Net.Http.Request")
+                if (e.EventName == "RequestStart")
                     Interlocked.Increment(ref inFlight);
-                else if (e.Key == "System.Net.Http.Response")
+                else if (e.EventName == "RequestStop")
+                {
+                    Interlocked.Exchange(ref lastIdle, Environment.TickCount64);
                     Interlocked.Decrement(ref inFlight);
-            }
-
-            public void OnCompleted()
-            {
-            }
-
-            public void OnError(Exception error)
-            {
+                }
             }
         }
     }
