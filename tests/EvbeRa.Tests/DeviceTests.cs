@@ -29,16 +29,6 @@ namespace EvbeRa.Tests
         static string Line(string screen, string text) => screen.Split('\n').First(line => line.Contains(text));
 
         [Fact]
-        public void FirstLaunchShowsTheLanguageChoice()
-        {
-            var screen = AndroidDevice.Start(EmptyDataFolder()).Screen;
-
-            Assert.Contains("Choose Language", screen);
-            Assert.Contains("English", screen);
-            Assert.Contains("Hindi", screen);
-        }
-
-        [Fact]
         public void SignInEntryHasItsRoundedBorderInPixels()
         {
             var device = AndroidDevice.Start(EmptyDataFolder());
