@@ -1,9 +1,0 @@
-namespace EvbeRa.Views
-{
-    using Xamarin.Forms;
-    using Xamarin.Forms.Xaml;
-
-    public partial class AvkahadaChakra : ContentView
-    {
-    }
-}
