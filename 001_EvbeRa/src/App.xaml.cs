@@ -15,11 +15,11 @@ namespace EvbeRa
         public App()
         {
             InitializeComponent();
-            // CheckDbVersion contains no await, so it runs to completion here and MainPage is set
-            // before the constructor returns.
+            // CheckDbVersion runs to completion here, so MainPage is set before the constructor
+            // returns, and whatever it throws reaches the caller.
             CheckDbVersion();
         }
-        public async Task CheckDbVersion()
+        public void CheckDbVersion()
         {
             Globals.SQLiteConnection = DependencyService.Get<ISQLite>().GetConnectionWithCreateDatabase();
             UpgradeDB();

@@ -19,8 +19,8 @@ namespace CareerLib202x
             // The resource name must match the default namespace plus the file name, or
             // GetManifestResourceStream returns null and the StreamReader constructor throws. The
             // whole table is loaded once per Career instance.
-            TextReader textReader1 = new StreamReader(Assembly.GetExecutingAssembly().GetManifestResourceStream("CareerLib202x.aptitude.xml"));
-            this.xapti = XDocument.Load(textReader1);
+            using (TextReader textReader1 = new StreamReader(Assembly.GetExecutingAssembly().GetManifestResourceStream("CareerLib202x.aptitude.xml")))
+                this.xapti = XDocument.Load(textReader1);
         }
 
         public Aptitude GetAptitudeScore(string category, string head)
@@ -724,10 +724,10 @@ namespace CareerLib202x
                         var mangalRasi = (int)Basics.GetPlanetSign(PlanetEnu.MANGAL);
                         var chandraRasi = (int)Basics.GetPlanetSign(PlanetEnu.CHANDRA);
                         // The strict '>' means that equal signs give 13 instead of 1. Counts
-                        // therefore run from 2 to 13, and 2 means Rahu is in the sign right after
-                        // Chandra's.
+                        // therefore run from 2 to 13: 2 means Rahu is in the sign right after
+                        // Chandra's, and 3 means Mangal is in the third sign from Rahu's.
                         var dif = rahuRasi > chandraRasi ? rahuRasi - chandraRasi + 1 : rahuRasi + 12 - chandraRasi + 1;
-                        var dif2 = mangalRasi > dif ? mangalRasi - dif + 1 : mangalRasi + 12 - dif + 1;
+                        var dif2 = mangalRasi > rahuRasi ? mangalRasi - rahuRasi + 1 : mangalRasi + 12 - rahuRasi + 1;
                         if (dif == 2 && dif2 == 3)
                         {
                             return true;

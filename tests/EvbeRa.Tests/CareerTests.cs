@@ -40,6 +40,14 @@ namespace EvbeRa.Tests
         }
 
         [Fact]
+        public void Budh_yoga_counts_Mangal_from_Rahu()
+        {
+            // Delhi: Guru rises in Scorpio with Mangal, Surya and Budh; Chandra is in Leo, Rahu in
+            // the next sign, Virgo, and Scorpio is the third sign from Rahu's.
+            Assert.Contains("BUDH", YogasFor("1959-11-25 07:00", 5.5, "28.36", "N", "77.12", "E").GetApplicableYogas());
+        }
+
+        [Fact]
         public void Applicable_yogas_come_in_the_order_of_the_list()
         {
             var yogas = YogasFor("2001-08-09 14:45", -4, "40.42", "N", "74.00", "W").GetApplicableYogas();

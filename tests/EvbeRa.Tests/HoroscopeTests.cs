@@ -1,6 +1,7 @@
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
+using EvbeRa.Classes;
 using EvbeRa.Interfaces;
 using EvbeRa.Models.UserDataModel;
 using Phone;
@@ -97,6 +98,8 @@ namespace EvbeRa.Tests
             }
 
             Assert.Equal(32, pages);
+            // The yoga entries' own list keeps none of the conclusions that follow them.
+            Assert.Empty(Globals.YogasContentList.Intersect(Globals.ConclisiontList));
             Assert.Contains("Mantra  <User>  Ravi ==", screen);
             screen = device.Tap(device.Find("IconBack"));
             Assert.Contains("Donation  <User>  Ravi ==", screen);
@@ -104,15 +107,17 @@ namespace EvbeRa.Tests
         }
 
         [Fact]
-        public void WithoutCareerYogaTheCareerOutlookIsTheLastPage()
+        public void WithoutCareerYogaTheReportStillReadsTheChart()
         {
             var device = StartWith(("Asha", "1990-08-15", "10:30:00"));
             var tiles = View(device, "Asha");
-            var screen = device.Tap(device.Find("Your Career and Possibilities"));
+            device.Tap(device.Find("Your Career and Possibilities"));
+            var screen = device.Tap(device.Find("IconNext"));
 
-            Assert.DoesNotContain("Predictions", tiles);
-            Assert.Contains("IconBack", screen);
-            Assert.DoesNotContain("IconNext", screen);
+            Assert.Contains("Predictions", tiles);
+            Assert.DoesNotContain("Yogas", tiles);
+            Assert.Contains("Your Ascendant and Career", screen);
+            Assert.Contains("Mantra", tiles);
         }
 
         [Fact]

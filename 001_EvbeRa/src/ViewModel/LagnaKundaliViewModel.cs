@@ -50,7 +50,7 @@ namespace EvbeRa.ViewModel
         {
             await Task.Run(async () =>
             {
-                CreateKundali();
+                await CreateKundali();
             });
         }
         private async Task CreateKundali()

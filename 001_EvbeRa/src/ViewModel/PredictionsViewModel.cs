@@ -106,7 +106,7 @@ namespace EvbeRa.ViewModel
                 case 5:
                     SubHead = Globals.InterfaceLangModel.Horoscope.P1.Careerhead;
                     View = new YourCareerandposibility();
-                    // Without a career yoga the report is empty, so this is the last page.
+                    // When the report is empty, this is the last page.
                     if (Globals.predictionlist.Count == 0)
                     {
                         BindUINext(pageNum);

@@ -33,7 +33,7 @@ namespace EvbeRa.Droid
                 Control.Touch -= ButtonTouched;
             }
 
-            if (Control != null)
+            if (Control != null && Element != null)
             {
                 try
                 {
@@ -60,11 +60,11 @@ namespace EvbeRa.Droid
 
             if (e.Event.Action == MotionEventActions.Down)
             {
-                // Alpha 200 of 255 (about 78% opacity) while pressed. Up restores it to full.
+                // Alpha 200 of 255 (about 78% opacity) while pressed. Up or Cancel restores it to full.
                 _gradient.Alpha = 200;
                 Control.SetBackground(_gradient);
             }
-            else if (e.Event.Action == MotionEventActions.Up)
+            else if (e.Event.Action == MotionEventActions.Up || e.Event.Action == MotionEventActions.Cancel)
             {
                 _gradient.Alpha = 255;
                 Control.SetBackground(_gradient);

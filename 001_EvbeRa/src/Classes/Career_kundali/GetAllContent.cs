@@ -51,8 +51,8 @@ namespace EvbeRa.Classes.Career_kundali
             // continue after the last yoga entry.
             int i = 6;
                 var yogaIDList = CareerYogas.GetApplicableYogas();
-                // The whole report, conclusions and remedies included, is built only when at least
-                // one career yoga applies. Otherwise all three lists stay empty.
+                // The yoga entries are added only when at least one career yoga applies; the rest
+                // of the report, conclusions and remedies included, is built for every chart.
                 if (yogaIDList.Count > 0)
                 {
                     Globals.YogasContentList.Add(new Models.YogasContentModel
@@ -76,6 +76,7 @@ namespace EvbeRa.Classes.Career_kundali
                         // its yoga id.
                         aptitude = Career.AddAptitudes(aptitude, Career.GetAptitudeScore("LORDD10", yogaID));
                     }
+                }
 
                     // data holds the CAREERHEAD heading only until the workplace conclusion
                     // overwrites it.
@@ -242,10 +243,9 @@ namespace EvbeRa.Classes.Career_kundali
                         Id = i.ToString()
                     });
                     i++;
-                    // From here predictionlist and YogasContentList are the same list object.
-                    // Appending conclusions to one also appends them to the other, and the next
-                    // Clear empties both.
-                    Globals.predictionlist = Globals.YogasContentList;
+                    // predictionlist gets a copy of the entries, so the conclusions appended to it
+                    // below stay out of YogasContentList.
+                    Globals.predictionlist.AddRange(Globals.YogasContentList);
                     #region Carrier conclusions
                     // The Job aptitude is scaled against 50. For example, Job 40 gives 80, which
                     // is HIGH. Cut-offs are 85, 65 and 40.
@@ -403,7 +403,6 @@ namespace EvbeRa.Classes.Career_kundali
                     // ascending order.
                     Globals.predictionlist.AddRange(Globals.ConclisiontList);
                     #endregion
-                }
         }
 
     }

@@ -28,7 +28,7 @@ namespace EvbeRa.Views.Controls
         /// </summary>
         public async Task LoadInterface()
         {
-            await Task.Run(async () =>
+            await Device.InvokeOnMainThreadAsync(() =>
             {
                 signInHeadingLbl.Text = Globals.InterfaceLangModel.Horoscope.P1.SignInHeading;
                 EmailId.Text = Globals.InterfaceLangModel.Horoscope.P1.Email;

@@ -25,7 +25,7 @@ namespace EvbeRa.Views.Controls
 
         public async Task LoadInterface()
         {
-            await Task.Run(async () =>
+            await Device.InvokeOnMainThreadAsync(() =>
             {
                 signUpHeadingLbl.Text = Globals.InterfaceLangModel.Horoscope.P1.SignUpHeading;
                 Name.Text = Globals.InterfaceLangModel.Horoscope.P1.Name;
@@ -110,6 +110,11 @@ namespace EvbeRa.Views.Controls
                 {
                     if (await SignUpStep2(userLoginInfo) == true)
                         return true;
+                }
+                else
+                {
+                    Globals.ClosePopup();
+                    await PopupNavigation.Instance.PushAsync(new AlertPopUp("Error", "Sorry! We couldn't create your account. Please try again."));
                 }
             }
             catch (Exception ex)

@@ -21,9 +21,8 @@ namespace EvbeRa.Views.PopUps
 
         public async System.Threading.Tasks.Task LoadInterface()
         {
-            // The labels are assigned from a Task.Run callback, off the UI thread. The constructor
-            // does not await this method, so the texts can arrive after the page is shown.
-            await System.Threading.Tasks.Task.Run(async () =>
+            // The labels are assigned on the UI thread. The constructor does not await this method.
+            await Device.InvokeOnMainThreadAsync(() =>
             {              
                 Heading.Text = Globals.InterfaceLangModel.Horoscope.P1.ForgotPasswordPage;
                 SubHeading.Text = Globals.InterfaceLangModel.Horoscope.P1.RecoverPasswordHeading;
@@ -74,9 +73,8 @@ namespace EvbeRa.Views.PopUps
                         }
                         else
                         {
-                            // When the recovery request returns false, the load screen is closed
-                            // and no message is shown.
                             Globals.ClosePopup();
+                            await PopupNavigation.Instance.PushAsync(new Views.Forms.AlertPopUp("Error", "Sorry! We couldn't send you a password retrieval link. Please try again."));
                         }
                     }
                     else

@@ -23,7 +23,7 @@ namespace EvbeRa.Views.PopUps
         /// </summary>
         public async Task LoadInterface()
         {
-            await Task.Run(async () =>
+            await Device.InvokeOnMainThreadAsync(() =>
             {
                 lblHeading.Text = Globals.InterfaceLangModel.Horoscope.P1.AppName;
                 lblSubheading.Text = Globals.InterfaceLangModel.Horoscope.P1.LikeSubheading;

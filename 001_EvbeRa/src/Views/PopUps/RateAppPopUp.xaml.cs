@@ -19,7 +19,7 @@ namespace EvbeRa.Views.PopUps
         }
         public async Task LoadInterface()
         {
-            await Task.Run(async () =>
+            await Device.InvokeOnMainThreadAsync(() =>
             {
                 // Texts come from the chosen interface language and replace the XAML defaults.
                 lblHeading.Text = Classes.Globals.InterfaceLangModel.Horoscope.P1.AppName;

@@ -20,7 +20,7 @@ namespace EvbeRa.Views.PopUps
         }
         public async Task LoadInterface()
         {
-            await Task.Run(async () =>
+            await Device.InvokeOnMainThreadAsync(() =>
             {
                 lblHeading.Text = Classes.Globals.InterfaceLangModel.Horoscope.P1.SendFeedback;
                 txtFeedback.Placeholder = Classes.Globals.InterfaceLangModel.Horoscope.P1.FeedbackPlaceholder;

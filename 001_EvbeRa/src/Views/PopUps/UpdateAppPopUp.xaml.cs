@@ -13,14 +13,13 @@ namespace EvbeRa.Views.PopUps
         public UpdateAppPopUp()
         {
             InitializeComponent();
-            // A constructor cannot await, so the texts load without blocking and the XAML defaults
-            // show until they are replaced.
+            // A constructor cannot await; the texts are set on the UI thread.
             _ = LoadInterface();           
         }
 
         public async Task LoadInterface()
         {
-            await Task.Run(async () =>
+            await Device.InvokeOnMainThreadAsync(() =>
             {
                 // Texts come from the chosen interface language.
                 lblHeading.Text = Classes.Globals.InterfaceLangModel.Horoscope.P1.UpdateHeading;

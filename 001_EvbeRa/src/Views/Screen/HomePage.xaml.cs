@@ -27,7 +27,7 @@ namespace EvbeRa.Views.Screen
         }
         public async Task LoadInterface()
         {
-            await Task.Run(async () =>
+            await Device.InvokeOnMainThreadAsync(() =>
             {
                 BindData();
                 NavHead.Text = Globals.InterfaceLangModel.Horoscope.P1.AppName;
@@ -56,7 +56,7 @@ namespace EvbeRa.Views.Screen
         }
         public async Task BindData()
         {
-            await Task.Run(async () =>
+            await Device.InvokeOnMainThreadAsync(() =>
             {
                 ListViewPredictions.FlowItemsSource = Globals.predictionlist;
             });

@@ -14,14 +14,14 @@ namespace EvbeRa.Views.Screen
             // Named elements such as NavHead and SignIn exist only after this call, so
             // LoadInterface must come after it.
             InitializeComponent();
-            // Not awaited, so the constructor returns before the translated texts are set.
+            // Not awaited; the translated texts are set on the UI thread.
             LoadInterface();
         }
        
 
         public async Task LoadInterface()
         {
-            await Task.Run(async () =>
+            await Device.InvokeOnMainThreadAsync(() =>
             {
                 NavHead.Text = Classes.Globals.InterfaceLangModel.Horoscope.P1.AppName;
                 NavSubHead.Text = Classes.Globals.InterfaceLangModel.Horoscope.P1.Astrologin;

@@ -74,10 +74,10 @@ namespace EvbeRa.Views.Screen
 
         public async Task Sync()
         {
-            // AddBirthSync is started without being awaited, so LoadPage can run while local
-            // records are still being sent. The reload only happens when the sync reports success.
+            // The local records are all sent before the reload, which only happens when the sync
+            // reports success.
             bool result = await Globals.SyncBirthDetails();
-            AddBirthSync();
+            await AddBirthSync();
             if (result)
             {
                 await LoadPage();

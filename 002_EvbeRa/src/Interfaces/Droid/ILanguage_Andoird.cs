@@ -37,12 +37,14 @@ namespace EvbeRa.Interfaces.Droid
                 using (var FS = new FileStream(Globals.InterfaceAndroidPath, FileMode.Create, FileAccess.Write))
                 {
                     AssetManager assets = Forms.Context.Assets;
-                    assets.Open("EvbeRa." + languageID).CopyTo(FS);
+                    using (var asset = assets.Open("EvbeRa." + languageID))
+                        asset.CopyTo(FS);
                 }
             }
 
-            // Replaces Con. GetVersion and the GetValue methods read from the language opened
-            // last, and need this call first.
+            // Closes and replaces Con. GetVersion and the GetValue methods read from the language
+            // opened last, and need this call first.
+            Con?.Close();
             Con = new SQLiteConnection(Globals.InterfaceAndroidPath, true);
             return Con;
         }
@@ -59,7 +61,8 @@ namespace EvbeRa.Interfaces.Droid
                 using (var FS = new FileStream(XmlPath, FileMode.OpenOrCreate, FileAccess.Write))
                 {
                     AssetManager assets = Forms.Context.Assets;
-                    assets.Open(xmlfile).CopyTo(FS);
+                    using (var asset = assets.Open(xmlfile))
+                        asset.CopyTo(FS);
                 }
             }
 

@@ -37,7 +37,8 @@ namespace EvbeRa.Interfaces.Droid
                 using (var FS = new FileStream(Globals.DbAndroidPath, FileMode.Create, FileAccess.Write))
                 {
                     AssetManager assets = Forms.Context.Assets;
-                    assets.Open(Globals.DbName).CopyTo(FS);
+                    using (var asset = assets.Open(Globals.DbName))
+                        asset.CopyTo(FS);
                 }
             }
             con = new SQLite.SQLiteConnection(Globals.DbAndroidPath, true);
@@ -146,11 +147,11 @@ namespace EvbeRa.Interfaces.Droid
         }
 
         /// <summary>
-        /// Keeps the name from the last returned row. With no match it returns the value left in
-        /// the field by an earlier call, or null.
+        /// Keeps the name from the last returned row. With no match it returns null.
         /// </summary>
         public string GetCountryName(int countryid)
         {
+            countryname = null;
             Query = "SELECT name FROM astrocountry Where id=" + countryid;
             List<CountryList> userdataList = con.Query<CountryList>(Query);
             foreach (var item in userdataList)
