@@ -61,8 +61,22 @@ namespace Phone
         /// <summary>True once the app's activity has closed (back at its first screen).</summary>
         public bool Closed => activity == null || activity.IsFinishing;
 
-        /// <summary>The screen as it is now; its numbers are the ones Tap and Type take.</summary>
-        public string Screen => OnMain(Render);
+        /// <summary>
+        /// The screen as it is now; its numbers are the ones Tap and Type take. Like a phone's frame,
+        /// it is drawn between messages, once the main thread has run those that are due.
+        /// </summary>
+        public string Screen
+        {
+            get
+            {
+                bool onMain = Looper.MyLooper() == Looper.MainLooper;
+                string screen;
+                while ((screen = OnMain(() => onMain || Looper.MainLooper.Queue.IsIdle ? Render() : null)) == null)
+                {
+                }
+                return screen;
+            }
+        }
 
         /// <summary>
         /// Launches the app with dataDir as its personal folder (a new temporary folder when null),

@@ -121,7 +121,8 @@ namespace EvbeRa.Tests
             using (new Store(new Version(installed.Major, installed.Minor + 1).ToString()))
             {
                 var device = AndroidDevice.Start(NewDataFolder());
-                Assert.Contains("Update Available", device.Screen);
+                // The language's text, not the layout's default.
+                Assert.Contains("There's a new version available.", device.Screen);
 
                 var screen = device.Tap(device.Find("[ Update Now ]"));
                 Assert.DoesNotContain("Update Available", screen);
