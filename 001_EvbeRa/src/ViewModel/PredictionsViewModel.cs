@@ -106,15 +106,7 @@ namespace EvbeRa.ViewModel
                 case 5:
                     SubHead = Globals.InterfaceLangModel.Horoscope.P1.Careerhead;
                     View = new YourCareerandposibility();
-                    // When the report is empty, this is the last page.
-                    if (Globals.predictionlist.Count == 0)
-                    {
-                        BindUINext(pageNum);
-                    }
-                    else
-                    {
-                        BindUI(pageNum);
-                    }
+                    BindUI(pageNum);
                     break;
                 default:
                     // Page numbers of zero or below fall through here and change nothing, so the
