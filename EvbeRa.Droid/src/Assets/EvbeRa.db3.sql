@@ -2,7 +2,7 @@
 -- which Globals.UpgradeDB adds with the tables of the app's own models. The tables are those that
 -- ISQLite_Android's SQL names. Coordinates are degrees.minutes text ("28.36" is 28 degrees 36
 -- minutes) with N/S and E/W; time zones are the standard time in hours east of Greenwich.
--- Remade with: python3 002_EvbeRa/src/Assets/make_databases.py
+-- Remade with: python3 EvbeRa.Droid/src/Assets/make_databases.py
 
 CREATE TABLE astrocountry (id INTEGER PRIMARY KEY, name TEXT NOT NULL, gmtDiff TEXT NOT NULL);
 CREATE TABLE astrocity (id INTEGER PRIMARY KEY, name TEXT NOT NULL, countryID INTEGER NOT NULL REFERENCES astrocountry (id),

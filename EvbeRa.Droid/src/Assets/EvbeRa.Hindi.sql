@@ -1,7 +1,7 @@
 -- EvbeRa.Hindi: the Hindi texts that Language reads (ILanguage_Andoird.GetValueCat/GetValueHead).
 -- CNVT holds the general terms, Career the career report, Caryear the career page; Version is
 -- Globals.InterfaceDbVersion. Keys are what the code computes: enum names as ToString() gives
--- them, or enum numbers. Remade with: python3 002_EvbeRa/src/Assets/make_databases.py
+-- them, or enum numbers. Remade with: python3 EvbeRa.Droid/src/Assets/make_databases.py
 
 CREATE TABLE CNVT (Category TEXT NOT NULL, Head TEXT NOT NULL, Val TEXT NOT NULL);
 CREATE TABLE Career (Category TEXT NOT NULL, Head TEXT NOT NULL, Val TEXT NOT NULL);

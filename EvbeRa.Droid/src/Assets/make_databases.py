@@ -4,7 +4,7 @@
 Each NAME.sql in this folder makes the database NAME: EvbeRa.db3 (the app database, Globals.DbName)
 and EvbeRa.<language id> (one text database per language, as ILanguage_Andoird copies it).
 
-    python3 002_EvbeRa/src/Assets/make_databases.py
+    python3 EvbeRa.Droid/src/Assets/make_databases.py
 """
 import glob
 import os
