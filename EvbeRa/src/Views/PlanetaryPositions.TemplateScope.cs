@@ -10,7 +10,7 @@ namespace EvbeRa.Views
 {
     public partial class PlanetaryPositions : ContentView
     {
-        private sealed partial class m
+        private sealed partial class TemplateScope
         {
             /// <summary>
             /// Both fields are left null by the constructor, so code reading them must handle null
@@ -23,7 +23,7 @@ namespace EvbeRa.Views
             /// The constructor is parameterless and sets no state, so every field keeps its default
             /// until set elsewhere.
             /// </summary>
-            public m()
+            public TemplateScope()
             {
             }
         }
