@@ -19,8 +19,8 @@ namespace CareerLib202x
             // The resource name must match the default namespace plus the file name, or
             // GetManifestResourceStream returns null and the StreamReader constructor throws. The
             // whole table is loaded once per Career instance.
-            using (TextReader textReader1 = new StreamReader(Assembly.GetExecutingAssembly().GetManifestResourceStream("CareerLib202x.aptitude.xml")))
-                this.xapti = XDocument.Load(textReader1);
+            using (TextReader textReader = new StreamReader(Assembly.GetExecutingAssembly().GetManifestResourceStream("CareerLib202x.aptitude.xml")))
+                this.xapti = XDocument.Load(textReader);
         }
 
         public Aptitude GetAptitudeScore(string category, string head)
@@ -34,7 +34,7 @@ namespace CareerLib202x
             String scoretext = "";
             if (element != null)
             {
-                scoretext = element.Value.ToString();
+                scoretext = element.Value;
             }
 
             return ParseAptitude(scoretext);
@@ -53,15 +53,15 @@ namespace CareerLib202x
             {
                 // No trimming is done, so a space after a comma becomes part of the next key, and
                 // that key then matches no case.
-                String[] tmsplit = score.Split(',');
-                foreach (String t in tmsplit)
+                String[] pairs = score.Split(',');
+                foreach (String pair in pairs)
                 {
-                    String[] sp = t.Split('=');
+                    String[] keyAndValue = pair.Split('=');
                     // A pair without '=' throws IndexOutOfRangeException, and a value that is not
                     // an integer throws FormatException. Either one aborts the whole parse.
-                    int p = Convert.ToInt32(sp[1]);
+                    int p = Convert.ToInt32(keyAndValue[1]);
                     // Keys are case-sensitive, and a key that no case matches is silently ignored.
-                    switch (sp[0])
+                    switch (keyAndValue[0])
                     {
                         case "natv":
                             // Each case adds rather than assigns, so a key that repeats within one
@@ -131,7 +131,7 @@ namespace CareerLib202x
         {
             // Every field of Aptitude has to be listed here. A field left out of this initializer
             // would come back as 0 instead of the sum.
-            Aptitude retapt = new Aptitude()
+            return new Aptitude()
             {
                 Abroad = apt1.Abroad + apt2.Abroad,
                 Arts = apt1.Arts + apt2.Arts,
@@ -151,8 +151,6 @@ namespace CareerLib202x
                 Success = apt1.Success + apt2.Success,
                 Army = apt1.Army + apt2.Army,
             };
-
-            return retapt;
         }
 
 
@@ -239,11 +237,11 @@ namespace CareerLib202x
                 {
                     // The two lords have to sit in each other's own signs. Each lord's sign is
                     // looked up in the other lord's list of own signs.
-                    var lordls = Basics.GetPlanetOwnSigns(Basics.GetHouseLord(House.SECOND_HOUSE));
-                    var tenOwnSigns = Basics.GetPlanetOwnSigns(Basics.GetHouseLord(House.FIFTH_HOUSE));
-                    var lagnalOrd = Basics.GetPlanetSign(Basics.GetHouseLord(House.SECOND_HOUSE));
-                    var tenLagnalOrd = Basics.GetPlanetSign(Basics.GetHouseLord(House.FIFTH_HOUSE));
-                    if (tenOwnSigns.Contains(lagnalOrd) && lordls.Contains(tenLagnalOrd))
+                    var secondLordOwnSigns = Basics.GetPlanetOwnSigns(Basics.GetHouseLord(House.SECOND_HOUSE));
+                    var fifthLordOwnSigns = Basics.GetPlanetOwnSigns(Basics.GetHouseLord(House.FIFTH_HOUSE));
+                    var secondLordSign = Basics.GetPlanetSign(Basics.GetHouseLord(House.SECOND_HOUSE));
+                    var fifthLordSign = Basics.GetPlanetSign(Basics.GetHouseLord(House.FIFTH_HOUSE));
+                    if (fifthLordOwnSigns.Contains(secondLordSign) && secondLordOwnSigns.Contains(fifthLordSign))
                     {
                         return true;
                     }
@@ -373,8 +371,6 @@ namespace CareerLib202x
             {
                 get
                 {
-
-                    PlanetEnu planetR = Basics.GetHouseLord(House.SECOND_HOUSE);
                     if (Basics.GetPlanetSign(PlanetEnu.SURYA) == Basics.GetPlanetSign(PlanetEnu.SHANI) && Basics.GetPlanetSign(PlanetEnu.SHANI) == Basics.GetPlanetSign(PlanetEnu.RAHU))
                     {
                         return true;
@@ -462,12 +458,12 @@ namespace CareerLib202x
             {
                 get
                 {
-                    var lagnalOrd = Basics.GetPlanetSign(Basics.GetHouseLord(House.SEVENTH_HOUSE));
-                    var HistPlanet = Basics.GetPlanetSign(PlanetEnu.SURYA);
+                    var seventhLordSign = Basics.GetPlanetSign(Basics.GetHouseLord(House.SEVENTH_HOUSE));
+                    var suryaSign = Basics.GetPlanetSign(PlanetEnu.SURYA);
                     // This is the inclusive sign count from the seventh lord's sign to Surya's
                     // sign, and it lies in 1..12. For example, a lord in sign 10 and Surya in sign
                     // 8 give 8 + 12 - 10 + 1 = 11.
-                    var dif = HistPlanet >= lagnalOrd ? HistPlanet - lagnalOrd + 1 : HistPlanet + 12 - lagnalOrd + 1;
+                    var dif = suryaSign >= seventhLordSign ? suryaSign - seventhLordSign + 1 : suryaSign + 12 - seventhLordSign + 1;
                     // A value of 11 means Surya is in the eleventh sign counted from the seventh
                     // lord's sign.
                     if (dif == 11
@@ -508,11 +504,11 @@ namespace CareerLib202x
             {
                 get
                 {
-                    var lordls = Basics.GetPlanetOwnSigns(Basics.GetHouseLord(House.SECOND_HOUSE));
-                    var tenOwnSigns = Basics.GetPlanetOwnSigns(Basics.GetHouseLord(House.FIRST_HOUSE));
-                    var lagnalOrd = Basics.GetPlanetSign(Basics.GetHouseLord(House.SECOND_HOUSE));
-                    var tenLagnalOrd = Basics.GetPlanetSign(Basics.GetHouseLord(House.FIRST_HOUSE));
-                    if (tenOwnSigns.Contains(lagnalOrd) && lordls.Contains(tenLagnalOrd))
+                    var secondLordOwnSigns = Basics.GetPlanetOwnSigns(Basics.GetHouseLord(House.SECOND_HOUSE));
+                    var firstLordOwnSigns = Basics.GetPlanetOwnSigns(Basics.GetHouseLord(House.FIRST_HOUSE));
+                    var secondLordSign = Basics.GetPlanetSign(Basics.GetHouseLord(House.SECOND_HOUSE));
+                    var firstLordSign = Basics.GetPlanetSign(Basics.GetHouseLord(House.FIRST_HOUSE));
+                    if (firstLordOwnSigns.Contains(secondLordSign) && secondLordOwnSigns.Contains(firstLordSign))
                     {
                         return true;
                     }
@@ -524,11 +520,11 @@ namespace CareerLib202x
             {
                 get
                 {
-                    var lordls = Basics.GetPlanetOwnSigns(Basics.GetHouseLord(House.SECOND_HOUSE));
-                    var tenOwnSigns = Basics.GetPlanetOwnSigns(Basics.GetHouseLord(House.FIRST_HOUSE));
-                    var lagnalOrd = Basics.GetPlanetSign(Basics.GetHouseLord(House.SECOND_HOUSE));
-                    var tenLagnalOrd = Basics.GetPlanetSign(Basics.GetHouseLord(House.FIRST_HOUSE));
-                    if (tenOwnSigns.Contains(lagnalOrd) && lordls.Contains(tenLagnalOrd))
+                    var secondLordOwnSigns = Basics.GetPlanetOwnSigns(Basics.GetHouseLord(House.SECOND_HOUSE));
+                    var firstLordOwnSigns = Basics.GetPlanetOwnSigns(Basics.GetHouseLord(House.FIRST_HOUSE));
+                    var secondLordSign = Basics.GetPlanetSign(Basics.GetHouseLord(House.SECOND_HOUSE));
+                    var firstLordSign = Basics.GetPlanetSign(Basics.GetHouseLord(House.FIRST_HOUSE));
+                    if (firstLordOwnSigns.Contains(secondLordSign) && secondLordOwnSigns.Contains(firstLordSign))
                     {
                         return true;
                     }
@@ -661,10 +657,10 @@ namespace CareerLib202x
                         // Shukra to the first-house lord, and the second runs from Guru to Shukra.
                         var dif = lagnaLordRasi >= shukraRasi ? lagnaLordRasi - shukraRasi + 1 : lagnaLordRasi + 12 - shukraRasi + 1;
                         var dif2 = shukraRasi >= guruRasi ? shukraRasi - guruRasi + 1 : shukraRasi + 12 - guruRasi + 1;
-                        List<int> arr = new List<int> { 1, 4, 7, 10 };
+                        List<int> quadrantCounts = new List<int> { 1, 4, 7, 10 };
                         // Both distances have to be quadrant counts. One match on its own is not
                         // enough.
-                        if (arr.Contains(dif) && arr.Contains(dif2))
+                        if (quadrantCounts.Contains(dif) && quadrantCounts.Contains(dif2))
                             return true;
                         return false;
                     }
@@ -694,14 +690,14 @@ namespace CareerLib202x
                     // strength is above 1.
                     if (Basics.GetPlanetStrength(Basics.GetHouseLord(House.FIRST_HOUSE)) > 1)
                     {
-                        var chandraRasi = Basics.GetPlanetSign(Basics.GetHouseLord(House.FIFTH_HOUSE));
-                        var guruRasi = Basics.GetPlanetSign(Basics.GetHouseLord(House.SIXTH_HOUSE));
+                        var fifthLordRasi = Basics.GetPlanetSign(Basics.GetHouseLord(House.FIFTH_HOUSE));
+                        var sixthLordRasi = Basics.GetPlanetSign(Basics.GetHouseLord(House.SIXTH_HOUSE));
                         // This is the inclusive count from the sixth lord's sign to the fifth
                         // lord's sign, in 1..12. For example, 5 and 2 give 4, which counts as a
                         // match.
-                        var kendraRasi = chandraRasi >= guruRasi ? chandraRasi - guruRasi + 1 : chandraRasi + 12 - guruRasi + 1;
-                        List<int> arr = new List<int> { 1, 4, 7, 10 };
-                        if (arr.Contains(kendraRasi))
+                        var kendraRasi = fifthLordRasi >= sixthLordRasi ? fifthLordRasi - sixthLordRasi + 1 : fifthLordRasi + 12 - sixthLordRasi + 1;
+                        List<int> quadrantCounts = new List<int> { 1, 4, 7, 10 };
+                        if (quadrantCounts.Contains(kendraRasi))
                             return true;
                         return false;
                     }
@@ -1209,7 +1205,7 @@ namespace CareerLib202x
 
                 // GetType returns the runtime type, so properties declared on a derived type are
                 // also found by name.
-                var career = this.GetType();
+                var yogasType = this.GetType();
                 List<String> finalYogas = new List<String>();
                 // Each property getter runs once for every call. If a chart lookup throws inside
                 // any getter, the whole call fails and no partial list is returned.
@@ -1217,7 +1213,7 @@ namespace CareerLib202x
                 {
                     // The cast assumes each named property is a bool. A property of any other type
                     // would throw InvalidCastException here.
-                    if ((bool)career.GetProperty(prop).GetValue(this))
+                    if ((bool)yogasType.GetProperty(prop).GetValue(this))
                     {
                         finalYogas.Add(prop);
                     }
