@@ -189,27 +189,27 @@ namespace EvbeRa.Classes
             var datedetails = new Calculator202x.Calculator.Calculation.BirthDetailsStru();
             // Dob is parsed once for each of day, month and year, and BirthTime once for each of
             // hour, minute and second. A value that does not parse as a date throws here.
-            datedetails.Day = Convert.ToInt32(Convert.ToDateTime(userData.Dob).Day);
+            datedetails.Day = Convert.ToDateTime(userData.Dob).Day;
             // Timezone must be a plain number of hours, such as "5.5". It is parsed with the
             // current culture.
             datedetails.GMTDiff = double.Parse(userData.Timezone);
             // The text before the dot is whole degrees and the text after it is minutes, so
             // "28.36" gives 28 degrees and 36 minutes, not a decimal fraction. A value with no dot
             // throws when index 1 is read.
-            datedetails.LatDeg = Convert.ToInt32(userData.Latitude.Split('.')[0].ToString());
-            datedetails.LatMT = Convert.ToInt32(userData.Latitude.Split('.')[1].ToString());
+            datedetails.LatDeg = Convert.ToInt32(userData.Latitude.Split('.')[0]);
+            datedetails.LatMT = Convert.ToInt32(userData.Latitude.Split('.')[1]);
             // Any direction other than "N", in any case, counts as South, including an empty or
             // unexpected value.
             datedetails.LatNS = (userData.LatDir.ToUpper() == "N") ? Calculator202x.Calculator.LatitudeNorthSouth.North : Calculator202x.Calculator.LatitudeNorthSouth.South;
-            datedetails.LongDeg = Convert.ToInt32(userData.Longitude.Split('.')[0].ToString());
-            datedetails.LongMT = Convert.ToInt32(userData.Longitude.Split('.')[1].ToString());
+            datedetails.LongDeg = Convert.ToInt32(userData.Longitude.Split('.')[0]);
+            datedetails.LongMT = Convert.ToInt32(userData.Longitude.Split('.')[1]);
             // Any direction other than "E", in any case, counts as West.
             datedetails.LongEW = (userData.LongDir.ToUpper() == "E") ? Calculator202x.Calculator.LongitudeEastWest.East : Calculator202x.Calculator.LongitudeEastWest.West;
             datedetails.Hours = Convert.ToDateTime(userData.BirthTime).Hour;
             datedetails.Minutes = Convert.ToDateTime(userData.BirthTime).Minute;
-            datedetails.Month = Convert.ToInt32(Convert.ToDateTime(userData.Dob).Month);
+            datedetails.Month = Convert.ToDateTime(userData.Dob).Month;
             datedetails.Seconds = Convert.ToDateTime(userData.BirthTime).Second;
-            datedetails.Year = Convert.ToInt32(Convert.ToDateTime(userData.Dob).Year);
+            datedetails.Year = Convert.ToDateTime(userData.Dob).Year;
             // True maps to Male and false to Female.
             datedetails.Gender = (userData.Gender) ? Calculator202x.Calculator.Gender.Male : Calculator202x.Calculator.Gender.Female;
             Globals.CalcObjects.CurrPerson = new HoroCalc202x.Person(detailsBirth, datedetails);
@@ -218,9 +218,8 @@ namespace EvbeRa.Classes
         {
             // Lahiri is used for the ayanamsha here and as the calculation mode for Manglik and
             // Gemstone, so the three stay consistent.
-            var AyanamshName = HoroCalc202x.CalcManager.AyanamshName.Lahiri;
             Globals.CalcObjects.CurrPlanets = new Calculator202x.Calculator.Calculation(Globals.CalcObjects.CurrPerson.BirthData,
-                Calculator202x.Calculator.RahuMeanTrue.Mean, AyanamshName);
+                Calculator202x.Calculator.RahuMeanTrue.Mean, HoroCalc202x.CalcManager.AyanamshName.Lahiri);
             // Calculate runs before BasicAstroFactors is built, so the factors are taken from
             // computed planet positions.
             Globals.CalcObjects.CurrPlanets.Calculate();

@@ -24,7 +24,6 @@ namespace EvbeRa.Classes.Career_kundali
         {
             this.baseAstro = baseAstro;
             this.person = person;
-            this.language = language;
             CareerYogas = careerYogas;
             Career = career;
             
@@ -83,24 +82,24 @@ namespace EvbeRa.Classes.Career_kundali
                     data = Language.GetValue(Language.AstroTopic.Career, "GEN", "CAREERHEAD");
                     // The ascendant sign's enum name is the key here and again for all three
                     // remedies.
-                    var an = baseAstro.GetPlanetSign(CalcManager.PlanetEnu.Asc).ToString();
-                    aptitude = Career.AddAptitudes(aptitude, Career.GetAptitudeScore("ASCENDANT", an));
+                    var key = baseAstro.GetPlanetSign(CalcManager.PlanetEnu.Asc).ToString();
+                    aptitude = Career.AddAptitudes(aptitude, Career.GetAptitudeScore("ASCENDANT", key));
 
                     Globals.YogasContentList.Add(new Models.YogasContentModel
                     {
                         Head = Language.GetValue(Language.AstroTopic.Career, "GEN", "HEADLAGNA"),
-                        body = Language.GetValue(Language.AstroTopic.Career, "ASCENDANT", an),
+                        body = Language.GetValue(Language.AstroTopic.Career, "ASCENDANT", key),
                         Id = i.ToString()
                     });
                     i++;
 
-                    an = baseAstro.GetHouseSign(CalcManager.House.House10).ToString();
-                    aptitude = Career.AddAptitudes(aptitude, Career.GetAptitudeScore("HOUSE10", an));
+                    key = baseAstro.GetHouseSign(CalcManager.House.House10).ToString();
+                    aptitude = Career.AddAptitudes(aptitude, Career.GetAptitudeScore("HOUSE10", key));
 
                     Globals.YogasContentList.Add(new Models.YogasContentModel
                     {
                         Head = Language.GetValue(Language.AstroTopic.Career, "GEN", "HEADHOUSE10"),
-                        body = Language.GetValue(Language.AstroTopic.Career, "HOUSE10", an),
+                        body = Language.GetValue(Language.AstroTopic.Career, "HOUSE10", key),
                         Id = i.ToString()
 
                     });
@@ -109,12 +108,12 @@ namespace EvbeRa.Classes.Career_kundali
                     // A strength above zero counts as STRONG; zero or below counts as WEAK. The
                     // key is the lord's enum name plus the suffix, e.g. "SunSTRONG".
                     var strengthHouse10 = baseAstro.GetPlanetStrength(baseAstro.GetHouseLord(CalcManager.House.House10)) > 0 ? "STRONG" : "WEAK";
-                    var an1 = baseAstro.GetHouseLord(CalcManager.House.House10).ToString() + strengthHouse10;
-                    aptitude = Career.AddAptitudes(aptitude, Career.GetAptitudeScore("LORD10", an1));
+                    var lord10Key = baseAstro.GetHouseLord(CalcManager.House.House10).ToString() + strengthHouse10;
+                    aptitude = Career.AddAptitudes(aptitude, Career.GetAptitudeScore("LORD10", lord10Key));
                     Globals.YogasContentList.Add(new Models.YogasContentModel
                     {
                         Head = Language.GetValue(Language.AstroTopic.Career, "GEN", "LORD_OF_HOUSE10"),
-                        body = Language.GetValue(Language.AstroTopic.Career, "LORD10", an1),
+                        body = Language.GetValue(Language.AstroTopic.Career, "LORD10", lord10Key),
                         Id = i.ToString()
                     });
                     i++;
@@ -133,9 +132,9 @@ namespace EvbeRa.Classes.Career_kundali
                     int d10Sign = (int)baseAstro.GetSodashVargaRashi(CalcManager.Shodashvarga.DasamsaD10, CalcManager.PlanetEnu.Asc);
                     // Counts to the 10th sign from the D10 ascendant sign and wraps after 12. This
                     // assumes signs are numbered 1–12. Sign 3 gives 12; sign 5 gives 14 − 12 = 2.
-                    int d10Lord = d10Sign + 10 - 1 > 12 ? d10Sign + 10 - 1 - 12 : d10Sign + 10 - 1;
+                    int d10TenthSign = d10Sign + 10 - 1 > 12 ? d10Sign + 10 - 1 - 12 : d10Sign + 10 - 1;
                     // The lookup and score key is the lord of that sign, not the sign itself.
-                    var d10Position = baseAstro.GetSignLord((CalcManager.Sign)d10Lord).ToString();
+                    var d10Position = baseAstro.GetSignLord((CalcManager.Sign)d10TenthSign).ToString();
                     Globals.YogasContentList.Add(new Models.YogasContentModel
                     {
                         Head = Language.GetValue(Language.AstroTopic.Career, "GEN", "LORD_D10"),
@@ -144,11 +143,11 @@ namespace EvbeRa.Classes.Career_kundali
                     });
                     i++;
                     aptitude = Career.AddAptitudes(aptitude, Career.GetAptitudeScore("LORDD10", d10Position));
-                    an = baseAstro.GetHouseSign(CalcManager.House.House3).ToString();
+                    key = baseAstro.GetHouseSign(CalcManager.House.House3).ToString();
                     Globals.YogasContentList.Add(new Models.YogasContentModel
                     {
                         Head = Language.GetValue(Language.AstroTopic.Career, "GEN", "HOUSE3"),
-                        body = Language.GetValue(Language.AstroTopic.Career, "HOUSE3", an),
+                        body = Language.GetValue(Language.AstroTopic.Career, "HOUSE3", key),
                         Id = i.ToString()
                     });
                     i++;
@@ -164,21 +163,21 @@ namespace EvbeRa.Classes.Career_kundali
                             Id = i.ToString()
                         });
                         i++;
-                        // The lambda captures i, an and aptitude, so its increments and additions
+                        // The lambda captures i, key and aptitude, so its increments and additions
                         // update the outer variables.
                         planetsIn11.ForEach(pln =>
                         {
-                            an = pln.ToString();
+                            key = pln.ToString();
                             Globals.YogasContentList.Add(new Models.YogasContentModel
                             {
                                 Head = Language.GetValue(Language.AstroTopic.General, "PLANETS", ((int)pln).ToString()),
-                                body = Language.GetValue(Language.AstroTopic.Career, "HOUSE11", an),
+                                body = Language.GetValue(Language.AstroTopic.Career, "HOUSE11", key),
                                 Id = i.ToString()
                             });
                             i++;
                             // Each planet in house 11 is scored under "LORDD10", keyed by the
                             // planet's enum name.
-                            aptitude = Career.AddAptitudes(aptitude, Career.GetAptitudeScore("LORDD10", an));
+                            aptitude = Career.AddAptitudes(aptitude, Career.GetAptitudeScore("LORDD10", key));
                         });
                     }
                     Globals.YogasContentList.Add(new Models.YogasContentModel
@@ -251,7 +250,6 @@ namespace EvbeRa.Classes.Career_kundali
                     // is HIGH. Cut-offs are 85, 65 and 40.
                     var score = (aptitude.Job / 50.0) * 100;
                     var val="";
-                    var headh="";
                     if (score >= 85)
                     {
                         val = "VERYHIGH";
@@ -268,11 +266,10 @@ namespace EvbeRa.Classes.Career_kundali
                     {
                         val = "LOW";
                     }
-                    headh = val;
                     Globals.ConclisiontList.Add(new Models.YogasContentModel
                     {
                         Head = Language.GetValue(Language.AstroTopic.Career, "GEN", "EDUCATION"),
-                        body = Language.GetValue(Language.AstroTopic.Career, "EDUCATION", headh),
+                        body = Language.GetValue(Language.AstroTopic.Career, "EDUCATION", val),
                         Id = i.ToString()
                     });
                     i++;
@@ -303,11 +300,10 @@ namespace EvbeRa.Classes.Career_kundali
                     {
                         val = "ABROADHIGH";
                     }
-                    headh = val;
                     Globals.ConclisiontList.Add(new Models.YogasContentModel
                     {
                         Head = data = Language.GetValue(Language.AstroTopic.Career, "GEN", "WORKPLACE"),
-                        body = Language.GetValue(Language.AstroTopic.Career, "WORKPLACE", headh),
+                        body = Language.GetValue(Language.AstroTopic.Career, "WORKPLACE", val),
                         Id = i.ToString()
                     });
                     i++;
@@ -328,11 +324,10 @@ namespace EvbeRa.Classes.Career_kundali
                     {
                         val = "LOW";
                     }
-                    headh = val;
                     Globals.ConclisiontList.Add(new Models.YogasContentModel
                     {
                         Head = Language.GetValue(Language.AstroTopic.Career, "GEN", "FORTUNEFAVOR"),
-                        body = Language.GetValue(Language.AstroTopic.Career, "SUCCPRAT", headh),
+                        body = Language.GetValue(Language.AstroTopic.Career, "SUCCPRAT", val),
                         Id = i.ToString()
                     });
                     i++;
@@ -354,11 +349,10 @@ namespace EvbeRa.Classes.Career_kundali
                     {
                         val = "JOB";
                     }
-                    headh = val;
                     Globals.ConclisiontList.Add(new Models.YogasContentModel
                     {
                         Head = Language.GetValue(Language.AstroTopic.Career, "GEN", "JOBORBUSINESS"),
-                        body = Language.GetValue(Language.AstroTopic.Career, "BUSORJOB", headh),
+                        body = Language.GetValue(Language.AstroTopic.Career, "BUSORJOB", val),
                         Id = i.ToString()
                     });
                     i++;
