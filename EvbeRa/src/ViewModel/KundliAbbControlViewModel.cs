@@ -15,7 +15,7 @@ namespace EvbeRa.ViewModel
     {
         #region Properties
 
-        private ObservableCollection<KundliAbbData> _getKundliAbbData;
+        private ObservableCollection<KundliAbbData> _kundliAbbData;
         private string _heading = string.Empty;
 
         #endregion Properties
@@ -209,10 +209,10 @@ namespace EvbeRa.ViewModel
 
         public ObservableCollection<KundliAbbData> KundliAbbData
         {
-            get => _getKundliAbbData;
+            get => _kundliAbbData;
             set
             {
-                _getKundliAbbData = value;
+                _kundliAbbData = value;
                 OnPropertyChanged(nameof(KundliAbbData));
             }
         }

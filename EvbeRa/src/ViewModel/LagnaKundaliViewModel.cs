@@ -55,10 +55,10 @@ namespace EvbeRa.ViewModel
         }
         private async Task CreateKundali()
         {
-            var utilSet = SettingsModel.Get();
+            var settings = SettingsModel.Get();
             // Must run before either chart is drawn, because both styles read houseDict.
             GetHouseDict();
-            if (utilSet.KundaliStyle == SettingsModel.KundaliRegionStyle.NorthIndian.ToString())
+            if (settings.KundaliStyle == SettingsModel.KundaliRegionStyle.NorthIndian.ToString())
             {
                 await AddNorthKundali();
             }
@@ -100,9 +100,9 @@ namespace EvbeRa.ViewModel
                 KundaliControl kundaliControl = new KundaliControl();
                 foreach (var item in houseDict)
                 {
-                    Sign house2;
-                    Enum.TryParse(item.Value, out house2);
-                    kundaliControl.AddSignToHouse(item.Key, house2);
+                    Sign sign;
+                    Enum.TryParse(item.Value, out sign);
+                    kundaliControl.AddSignToHouse(item.Key, sign);
                 }
                 // Loops over every planet value from Ascendant to Rudra, so all enum members in
                 // that range are placed.
@@ -128,12 +128,12 @@ namespace EvbeRa.ViewModel
                 {
                     House planetHouse = Globals.CalcObjects.BaseAst.GetPlanetHouse(i);
                     string planetShort = Globals.GetPlanetNameInShort(i);
-                    string isFound;
+                    string signNumber;
                     // The South style places planets by the sign number of their house, reparsed
                     // as a House value.
-                    houseDict.TryGetValue(planetHouse, out isFound);
+                    houseDict.TryGetValue(planetHouse, out signNumber);
                     House house;
-                    Enum.TryParse(isFound, out house);
+                    Enum.TryParse(signNumber, out house);
                     kundaliControl.AddPlanetToHouse(house, planetShort, i);
                 }
                 _grid.Children.Add(kundaliControl);

@@ -16,8 +16,8 @@ namespace EvbeRa.ViewModel
     {
         #region Properties
 
-        private ObservableCollection<PlanetaryHeader> _getPlanetariesHeader;
-        private ObservableCollection<PlanetaryData> _getPlanetariesData;
+        private ObservableCollection<PlanetaryHeader> _planetaryHeader;
+        private ObservableCollection<PlanetaryData> _planetaryData;
         private string heading = string.Empty;
 
         #endregion Properties
@@ -76,18 +76,18 @@ namespace EvbeRa.ViewModel
 
                 // Rows 0 to 12 are cast to PlanetEnu, so this range must match the enum's numeric
                 // values from Ascendant onward.
-                for (int Planet = 0; Planet <= 12; Planet++)
+                for (int planetNumber = 0; planetNumber <= 12; planetNumber++)
                 {
-                    PlanetEnu Planet1 = (PlanetEnu)Planet;
+                    PlanetEnu planet = (PlanetEnu)planetNumber;
                     PlanetaryData planetaryData = new PlanetaryData();             
                     // Language lookup keys are the numeric planet, sign and nakshatra values as
                     // strings.
-                    planetaryData.PlanetsData = Language.GetGen("PLNTABB", Planet.ToString());
+                    planetaryData.PlanetsData = Language.GetGen("PLNTABB", planetNumber.ToString());
 
                     // The Ascendant has no direction, so its DirData stays unset.
-                    if (Planet1 != PlanetEnu.Ascendant)
+                    if (planet != PlanetEnu.Ascendant)
                     {
-                        if (Globals.CalcObjects.BaseAst.GetPlanetDirection(Planet1) == DirRetro.Direct)
+                        if (Globals.CalcObjects.BaseAst.GetPlanetDirection(planet) == DirRetro.Direct)
                         {
                             planetaryData.DirData = Language.GetGen("Gen", "Direct");
                         }
@@ -97,17 +97,17 @@ namespace EvbeRa.ViewModel
                         }
 
                     }
-                    planetaryData.RashiData = Language.GetGen("Rashi", ((int)Globals.CalcObjects.BaseAst.GetPlanetSign(Planet1)).ToString());
-                    planetaryData.Lord1Data = Language.GetGen("PLNTABB", ((int)Globals.CalcObjects.BaseAst.GetSignLord(Globals.CalcObjects.BaseAst.GetPlanetSign(Planet1))).ToString());
+                    planetaryData.RashiData = Language.GetGen("Rashi", ((int)Globals.CalcObjects.BaseAst.GetPlanetSign(planet)).ToString());
+                    planetaryData.Lord1Data = Language.GetGen("PLNTABB", ((int)Globals.CalcObjects.BaseAst.GetSignLord(Globals.CalcObjects.BaseAst.GetPlanetSign(planet))).ToString());
                     // Expunger with 30 reduces the longitude to the position within its sign, e.g.
                     // 45.5 degrees shows as 15.5 degrees.
-                    planetaryData.DegreesData = BasicAstroFactors.GetDegreesText(HoroCalc202x.Functions.Expunger(Globals.CalcObjects.BaseAst.CalcBase.GetPlanetPos(Planet1), 30d));
-                    planetaryData.NakshatraData = Language.GetGen("Nakshatra", ((int)Globals.CalcObjects.BaseAst.GetPlanetNakshatra(Planet1)).ToString()) + Language.GetGen("Symbols", "-") + Globals.CalcObjects.BaseAst.GetNakshatraPad(Globals.CalcObjects.BaseAst.CalcBase.GetPlanetPos(Planet1));
-                    planetaryData.Lord2Data = Language.GetGen("PLNTABB", ((int)Globals.CalcObjects.BaseAst.GetNakshatraLord(Globals.CalcObjects.BaseAst.GetPlanetNakshatra(Planet1))).ToString());
-                    planetaryData.KarakData = Language.GetGen("SthiraKarak", ((int)Globals.CalcObjects.BaseAst.GetPlanetSthiraKaraka(Planet1)).ToString());
+                    planetaryData.DegreesData = BasicAstroFactors.GetDegreesText(HoroCalc202x.Functions.Expunger(Globals.CalcObjects.BaseAst.CalcBase.GetPlanetPos(planet), 30d));
+                    planetaryData.NakshatraData = Language.GetGen("Nakshatra", ((int)Globals.CalcObjects.BaseAst.GetPlanetNakshatra(planet)).ToString()) + Language.GetGen("Symbols", "-") + Globals.CalcObjects.BaseAst.GetNakshatraPad(Globals.CalcObjects.BaseAst.CalcBase.GetPlanetPos(planet));
+                    planetaryData.Lord2Data = Language.GetGen("PLNTABB", ((int)Globals.CalcObjects.BaseAst.GetNakshatraLord(Globals.CalcObjects.BaseAst.GetPlanetNakshatra(planet))).ToString());
+                    planetaryData.KarakData = Language.GetGen("SthiraKarak", ((int)Globals.CalcObjects.BaseAst.GetPlanetSthiraKaraka(planet)).ToString());
                     #region Placement State
                     string value = "";
-                    PlanetPlacementState placementState = Globals.CalcObjects.BaseAst.GetPlanetPlacementState(Planet1);
+                    PlanetPlacementState placementState = Globals.CalcObjects.BaseAst.GetPlanetPlacementState(planet);
                     // Normal placement shows an empty cell; other states are looked up by their
                     // enum name.
                     if (placementState == PlanetPlacementState.Normal)
@@ -146,19 +146,19 @@ namespace EvbeRa.ViewModel
         }
         public ObservableCollection<PlanetaryHeader> PlanetaryHeader
         {
-            get => _getPlanetariesHeader;
+            get => _planetaryHeader;
             set
             {
-                _getPlanetariesHeader = value;
+                _planetaryHeader = value;
                 OnPropertyChanged(nameof(PlanetaryHeader));
             }
         }
         public ObservableCollection<PlanetaryData> PlanetaryData
         {
-            get => _getPlanetariesData;
+            get => _planetaryData;
             set
             {
-                _getPlanetariesData = value;
+                _planetaryData = value;
                 OnPropertyChanged(nameof(PlanetaryData));
             }
         }
