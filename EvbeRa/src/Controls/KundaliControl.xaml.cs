@@ -28,19 +28,19 @@ namespace EvbeRa.Controls
         /// The ascendant in the first house goes beside the house's number; every other body is
         /// added to the planets of its house.
         /// </summary>
-        public void AddPlanetToHouse(House house, string signShortName, PlanetEnu signName)
+        public void AddPlanetToHouse(House house, string planetShortName, PlanetEnu planet)
         {
-            if (house == House.First && signName == PlanetEnu.Ascendant)
+            if (house == House.First && planet == PlanetEnu.Ascendant)
             {
-                AscLabel.Text = signShortName;
-                AscLabel.ClassId = signName.ToString();
+                AscLabel.Text = planetShortName;
+                AscLabel.ClassId = planet.ToString();
                 return;
             }
 
             var label = new Label()
             {
-                ClassId = signName.ToString(),
-                Text = signShortName,
+                ClassId = planet.ToString(),
+                Text = planetShortName,
                 StyleClass = new[] { "kundaliDataLabel" }
             };
             GetHousePlanets(house).Children.Add(label);

@@ -33,19 +33,19 @@ namespace Kundli.UI.Controls
         /// Appends one label per call and never clears old ones, so calling it again for the same
         /// chart stacks duplicate labels. A house value other than First to Twelfth adds nothing.
         /// </summary>
-        public void AddPlanetToHouse(House house, String signShortName, PlanetEnu signName)
+        public void AddPlanetToHouse(House house, String planetShortName, PlanetEnu planet)
         {
             if (house == House.First)
             {
                 // The ascendant is treated specially only in the first house. Here it overwrites
                 // the single AscLabel, so a later ascendant replaces the earlier one. In any other
                 // house it is added as an ordinary planet label.
-                if (signName == PlanetEnu.Ascendant)
+                if (planet == PlanetEnu.Ascendant)
                 {
-                    AscLabel.Text = signShortName;
+                    AscLabel.Text = planetShortName;
                     // ClickPlanet handlers tell which body was tapped by ClassId, so it must stay
                     // the enum name.
-                    AscLabel.ClassId = signName.ToString();
+                    AscLabel.ClassId = planet.ToString();
                 }
                 else
                 {
@@ -53,8 +53,8 @@ namespace Kundli.UI.Controls
                     // app's resources for that look to apply.
                     var label = new Label()
                     {
-                        ClassId = signName.ToString(),
-                        Text = signShortName,
+                        ClassId = planet.ToString(),
+                        Text = planetShortName,
                         StyleClass = new[] { "kundaliDataLabel" }
                     };
 
@@ -77,8 +77,8 @@ namespace Kundli.UI.Controls
             {
                 var label = new Label()
                 {
-                    ClassId = signName.ToString(),
-                    Text = signShortName,
+                    ClassId = planet.ToString(),
+                    Text = planetShortName,
                     StyleClass = new[] { "kundaliDataLabel" }
                 };
 
@@ -94,8 +94,8 @@ namespace Kundli.UI.Controls
             {
                 var label = new Label()
                 {
-                    ClassId = signName.ToString(),
-                    Text = signShortName,
+                    ClassId = planet.ToString(),
+                    Text = planetShortName,
                     StyleClass = new[] { "kundaliDataLabel" }
                 };
 
@@ -111,8 +111,8 @@ namespace Kundli.UI.Controls
             {
                 var label = new Label()
                 {
-                    ClassId = signName.ToString(),
-                    Text = signShortName,
+                    ClassId = planet.ToString(),
+                    Text = planetShortName,
                     StyleClass = new[] { "kundaliDataLabel" }
                 };
 
@@ -128,8 +128,8 @@ namespace Kundli.UI.Controls
             {
                 var label = new Label()
                 {
-                    ClassId = signName.ToString(),
-                    Text = signShortName,
+                    ClassId = planet.ToString(),
+                    Text = planetShortName,
                     StyleClass = new[] { "kundaliDataLabel" }
                 };
 
@@ -145,8 +145,8 @@ namespace Kundli.UI.Controls
             {
                 var label = new Label()
                 {
-                    ClassId = signName.ToString(),
-                    Text = signShortName,
+                    ClassId = planet.ToString(),
+                    Text = planetShortName,
                     StyleClass = new[] { "kundaliDataLabel" }
                 };
 
@@ -162,8 +162,8 @@ namespace Kundli.UI.Controls
             {
                 var label = new Label()
                 {
-                    ClassId = signName.ToString(),
-                    Text = signShortName,
+                    ClassId = planet.ToString(),
+                    Text = planetShortName,
                     StyleClass = new[] { "kundaliDataLabel" }
                 };
 
@@ -179,8 +179,8 @@ namespace Kundli.UI.Controls
             {
                 var label = new Label()
                 {
-                    ClassId = signName.ToString(),
-                    Text = signShortName,
+                    ClassId = planet.ToString(),
+                    Text = planetShortName,
                     StyleClass = new[] { "kundaliDataLabel" }
                 };
 
@@ -196,8 +196,8 @@ namespace Kundli.UI.Controls
             {
                 var label = new Label()
                 {
-                    ClassId = signName.ToString(),
-                    Text = signShortName,
+                    ClassId = planet.ToString(),
+                    Text = planetShortName,
                     StyleClass = new[] { "kundaliDataLabel" }
                 };
 
@@ -213,9 +213,9 @@ namespace Kundli.UI.Controls
             {
                 var label = new Label()
                 {
-                    ClassId = signName.ToString(),
+                    ClassId = planet.ToString(),
 
-                    Text = signShortName,
+                    Text = planetShortName,
 
                     StyleClass = new[] { "kundaliDataLabel" }
                 };
@@ -232,9 +232,9 @@ namespace Kundli.UI.Controls
             {
                 var label = new Label()
                 {
-                    ClassId = signName.ToString(),
+                    ClassId = planet.ToString(),
 
-                    Text = signShortName,
+                    Text = planetShortName,
 
                     StyleClass = new[] { "kundaliDataLabel" }
                 };
@@ -251,8 +251,8 @@ namespace Kundli.UI.Controls
             {
                 var label = new Label()
                 {
-                    ClassId = signName.ToString(),
-                    Text = signShortName,
+                    ClassId = planet.ToString(),
+                    Text = planetShortName,
                     StyleClass = new[] { "kundaliDataLabel" }
                 };
 
