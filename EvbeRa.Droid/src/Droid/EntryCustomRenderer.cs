@@ -22,16 +22,16 @@ namespace EvbeRa.Droid
 
             if (e.NewElement != null)
             {
-                var customGenericButton = (EntryCustom)Element;
-                if (customGenericButton.IsCurvedCornersEnabled)
+                var customEntry = (EntryCustom)Element;
+                if (customEntry.IsCurvedCornersEnabled)
                 {
                     GradientDrawable gradientDrawable = new GradientDrawable();
                     gradientDrawable.SetShape(ShapeType.Rectangle);
-                    gradientDrawable.SetColor(customGenericButton.BackgroundColor.ToAndroid());
-                    gradientDrawable.SetStroke(customGenericButton.BorderWidth, customGenericButton.BorderColor.ToAndroid());
+                    gradientDrawable.SetColor(customEntry.BackgroundColor.ToAndroid());
+                    gradientDrawable.SetStroke(customEntry.BorderWidth, customEntry.BorderColor.ToAndroid());
                     // CornerRadius is in dp and converted to pixels: 10 dp at density 2.0 becomes
                     // 20 px. BorderWidth goes to SetStroke unconverted, so it is in pixels.
-                    gradientDrawable.SetCornerRadius(DpToPixels(this.Context, Convert.ToSingle(customGenericButton.CornerRadius)));
+                    gradientDrawable.SetCornerRadius(DpToPixels(this.Context, Convert.ToSingle(customEntry.CornerRadius)));
                     Control.SetBackground(gradientDrawable);
                 }
 

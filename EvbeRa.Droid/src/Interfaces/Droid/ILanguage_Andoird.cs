@@ -95,18 +95,18 @@ namespace EvbeRa.Interfaces.Droid
         public string GetValueCat(string tableName, string cat, string head)
         {
             var Query = "SELECT Val FROM " + tableName + " WHERE Category Like(?) AND Head Like(?)";
-            var UserData = Con.FindWithQuery<GetValueModel>(Query, cat, head);
+            var row = Con.FindWithQuery<GetValueModel>(Query, cat, head);
             // A missing row and an empty Val both give null.
-            if (UserData != null && !String.IsNullOrEmpty(UserData.Val))
-                return UserData.Val;
+            if (row != null && !String.IsNullOrEmpty(row.Val))
+                return row.Val;
             else return null;
         }
         public string GetValueHead(string tableName, string head)
         {
             var Query = "SELECT Val FROM " + tableName + " WHERE Head=?";
-            var UserData = Con.FindWithQuery<GetValueModel>(Query, head);
-            if (UserData != null && !String.IsNullOrEmpty(UserData.Val))
-                return UserData.Val;
+            var row = Con.FindWithQuery<GetValueModel>(Query, head);
+            if (row != null && !String.IsNullOrEmpty(row.Val))
+                return row.Val;
             else return null;
         }
 
@@ -115,17 +115,16 @@ namespace EvbeRa.Interfaces.Droid
         List<string> headlist = new List<string>();
 
         /// <summary>
-        /// lang is used as the asset path itself. Assets.Open throws when no such asset exists.
+        /// fileName is used as the asset path itself. Assets.Open throws when no such asset exists.
         /// </summary>
-        public string ReadFile(string lang)
+        public string ReadFile(string fileName)
         {
 
             var assets = Xamarin.Forms.Forms.Context.Assets;
 
             string text;
 
-            var path = lang;
-            using (var reader = new StreamReader(assets.Open(path)))
+            using (var reader = new StreamReader(assets.Open(fileName)))
             {
                 text = reader.ReadToEnd();
             }

@@ -82,8 +82,7 @@ namespace EvbeRa.Interfaces.Droid
         public List<CountryList> GetCountryList()
         {
             var Query = "SELECT id, name, gmtDiff FROM astrocountry;";
-            List<CountryList> userdataList = con.Query<CountryList>(Query);
-            return userdataList;
+            return con.Query<CountryList>(Query);
         }
 
         /// <summary>
@@ -92,8 +91,7 @@ namespace EvbeRa.Interfaces.Droid
         public List<CountryList> GetCountryList(string str)
         {
             Query = "SELECT id, name,gmtDiff FROM astrocountry WHERE name LIKE ?";
-            List<CountryList> userdataList = con.Query<CountryList>(Query, str + "%");
-            return userdataList;
+            return con.Query<CountryList>(Query, str + "%");
         }
 
         public void TostMessage(string message)
@@ -125,8 +123,7 @@ namespace EvbeRa.Interfaces.Droid
         public List<GetDirection> FindDirection(string str)
         {
             Query = "SELECT id, CountryID, name,longitude,latitude,latDir,longDir,gmtdiff FROM astrocity WHERE  name Like ?";
-            List<GetDirection> userdataList = con.Query<GetDirection>(Query, "%" + str + "%");
-            return userdataList;
+            return con.Query<GetDirection>(Query, "%" + str + "%");
         }
 
         /// <summary>
@@ -136,14 +133,12 @@ namespace EvbeRa.Interfaces.Droid
         public GetDirection GetCityByName(string str)
         {
             Query = "SELECT id, CountryID, name,longitude,latitude,latDir,longDir,gmtdiff FROM astrocity WHERE  name Like ?";
-            var userdataList = con.FindWithQuery<GetDirection>(Query, "%" + str + "%");
-            return userdataList;
+            return con.FindWithQuery<GetDirection>(Query, "%" + str + "%");
         }
         public GetDirection GetDirectionById(int Id)
         {
             Query = "SELECT id, CountryID,name,longitude,latitude,latDir,longDir,gmtdiff FROM astrocity WHERE  id ='" + Id + "'";
-            GetDirection userdataList = con.FindWithQuery<GetDirection>(Query);
-            return userdataList;
+            return con.FindWithQuery<GetDirection>(Query);
         }
 
         /// <summary>
@@ -167,8 +162,7 @@ namespace EvbeRa.Interfaces.Droid
         public int DeleteUser(int id)
         {
             Query = " DELETE FROM userenteries WHERE id=" + id;
-            var nullcount = con.Execute(Query);
-            return nullcount;
+            return con.Execute(Query);
 
         }
 
