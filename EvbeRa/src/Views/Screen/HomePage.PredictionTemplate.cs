@@ -8,7 +8,7 @@ namespace EvbeRa.Views.Screen
         {
             // The factory runs once per realized cell, so each card gets its own frame, recognizer
             // and handler subscription.
-            var dataTemplate = new DataTemplate(() =>
+            return new DataTemplate(() =>
             {
                 // Create views with bindings for displaying each property.  
                 Frame frame = new Frame
@@ -23,7 +23,7 @@ namespace EvbeRa.Views.Screen
                 // Frame inherits ClassId from Element, so this binds the item's Id onto the frame;
                 // the tap handler receives the frame as sender and can read the tapped topic from
                 // it.
-                frame.SetBinding(Button.ClassIdProperty, "Id");
+                frame.SetBinding(Element.ClassIdProperty, "Id");
                 frame.Margin = new Thickness(7);
 
                 var gestureRecognizer = new TapGestureRecognizer
@@ -43,7 +43,7 @@ namespace EvbeRa.Views.Screen
                 image.Source = ImageSource.FromFile("career");
                 grid.Children.Add(image);
 
-                Label K_Name = new Label()
+                Label headLabel = new Label()
                 {
                     HorizontalTextAlignment = TextAlignment.Center,
                     TextColor = Color.White,
@@ -53,13 +53,12 @@ namespace EvbeRa.Views.Screen
                     FontSize = 16,
 
                 };
-                K_Name.SetBinding(Label.TextProperty, "Head");
-                grid.Children.Add(K_Name);
+                headLabel.SetBinding(Label.TextProperty, "Head");
+                grid.Children.Add(headLabel);
 
                 frame.Content = grid;
                 return frame;
             });
-            return dataTemplate;
         }
 
         /// <summary>

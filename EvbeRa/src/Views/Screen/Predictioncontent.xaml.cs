@@ -27,18 +27,18 @@ namespace EvbeRa.Views.Screen
             
             MYEHead.Text = Globals.InterfaceLangModel.Horoscope.P1.AppName;
 
-            Label bl = new Label();
+            Label bodyLabel = new Label();
 
-            bl.TextColor = Color.Black;
-            bl.FontSize = 16;
+            bodyLabel.TextColor = Color.Black;
+            bodyLabel.FontSize = 16;
             GetAllContent();
             PSubHead.Text = Globals.predictionlist[Pagenumber].Head;
-            bl.Text = Globals.predictionlist[Pagenumber].body;;
+            bodyLabel.Text = Globals.predictionlist[Pagenumber].body;
             UserName.Text = Globals.CurrentUserInfo.Name;
             // The page heading repeats the title-bar subheading, so it reads PSubHead after that
             // is set.
             PageHeading.Text = PSubHead.Text;
-            StackData.Children.Add(bl);
+            StackData.Children.Add(bodyLabel);
             // A null body still adds an empty label; the no-data grid shares row 0 and shows over
             // it.
             if(Globals.predictionlist[Pagenumber].body == null)

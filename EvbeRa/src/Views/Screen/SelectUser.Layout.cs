@@ -38,12 +38,12 @@ namespace EvbeRa.Views.Screen
         {
             this.Appearing += this.ContentPage_Appearing;
             this.BackgroundColor = Color.White;
-            ToolbarItem _addItem = new ToolbarItem
+            ToolbarItem addItem = new ToolbarItem
             {
                 IconImageSource = ImageSource.FromFile("IconAdd"),
             };
-            _addItem.Clicked += this.AddItem_Clicked;
-            ToolbarItems.Add(_addItem);
+            addItem.Clicked += this.AddItem_Clicked;
+            ToolbarItems.Add(addItem);
 
             NavigationImage = new Image {Source = ImageSource.FromFile("NavigationIcon.png"), VerticalOptions = LayoutOptions.Center, HorizontalOptions = LayoutOptions.Start, Aspect = Aspect.AspectFill, HeightRequest = 45,};
             NavHead = new Label {Style = (Style)Xamarin.Forms.Application.Current.Resources["Title"], FontSize=18 , TextColor=Color.White, MaxLines=1,};

@@ -94,8 +94,8 @@ namespace EvbeRa.Views.Screen
         {
             await Task.Run(async () =>
             {
-                List<UserData> KundaliHistoryModel = DependencyService.Get<ISQLite>().GetUser();
-                foreach (var model in KundaliHistoryModel)
+                List<UserData> users = DependencyService.Get<ISQLite>().GetUser();
+                foreach (var model in users)
                 {
                     await Globals.AddBirthRecord(model);
                 }
