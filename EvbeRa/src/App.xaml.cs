@@ -31,7 +31,7 @@ namespace EvbeRa
             Globals.CalcObjects.Career = new Career();
             //preferedlang
             Globals.CurrentLanguage = new Language(Models.SettingsModel.Get().SelectedLanguageCode, Globals.LANGUAGE_XML);
-            if (UpdateAppStartCount())
+            if (IsFirstStart())
             {
                 //Preload interface labels
                 Globals.GetInterfaceLanguage();
@@ -42,7 +42,7 @@ namespace EvbeRa
                 MainPage = new SideBar();
             }
         }
-        private bool UpdateAppStartCount()
+        private bool IsFirstStart()
         {
             // A count below 1 sends the user to language choice instead of the side bar.
             if (AppStartModel.Get().AppStartCount < 1)

@@ -13,7 +13,7 @@ namespace EvbeRa.Interfaces
 		int GetVersion();
 		string GetValueCat(string tableName, string cat, string head);
 		string GetValueHead(string tableName, string head);
-		string ReadFile(string lang);
+		string ReadFile(string fileName);
 
 	}
 }

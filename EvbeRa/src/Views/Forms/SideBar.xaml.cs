@@ -94,7 +94,7 @@ namespace EvbeRa.Views.Forms
         }
 
 
-        bool UpdateAppStartCount()
+        bool IsFirstStart()
         {
             var data = DependencyService.Get<ISQLite>().Get();
 
